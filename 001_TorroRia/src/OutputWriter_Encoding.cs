@@ -1,0 +1,8 @@
+/// <summary>
+/// Selects how exported text is encoded.
+/// </summary>
+public enum OutputWriter_Encoding
+{
+    ANSI,
+    UTF8
+}
