@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using TorroRia.Optimization.OptimizationDTO;
 using static lpsolve55.lpsolve;
 
 namespace com.torroria.optimization
@@ -26,10 +27,10 @@ namespace com.torroria.optimization
 				prices = problema.Precos;
 			if (prices == null || prices.Precos.Count == 0)
 			{
-				return new Solucao() { Status = new Status(StatusValue.NoPrices) };
+				return new Solucao() { Status = new Status(StatusValue.INFEASIBLE_OFFERS_PRICE_MISSING) };
 			}
 			Status status = problema.CheckValidity(prices);
-			if (status.Value != StatusValue.Unoptimized)
+			if (status.Value != StatusValue.UNDEFINED)
 			{
 				return new Solucao { Problema = problema, Status = status };
 			}
@@ -43,7 +44,7 @@ namespace com.torroria.optimization
 			// file.
 			write_lp(lp, Path.Combine(Path.GetTempPath(), "torroria_lp.lp"));
 			Solucao solution = ProcessSolution(lp, constraintsSources, problema, model);
-			if (relax && solution.Status.Value == StatusValue.Infeasible)
+			if (relax && solution.Status.Value == StatusValue.INFEASIBLE)
 			{
 				//relax constraints and calculate new model
 				foreach (var constraint in model.Restrictions.Values)
@@ -91,9 +92,9 @@ namespace com.torroria.optimization
 				// so the status stays Infeasible and the amounts show up as Relax on each
 				// sensitivity.
 				if (solution.Status.IsOptimal())
-					solution.Status = new Status(StatusValue.Infeasible);
+					solution.Status = new Status(StatusValue.INFEASIBLE);
 				else
-					solution.Status = new Status(StatusValue.UnboundedError, solution.Status.Reason);
+					solution.Status = new Status(StatusValue.INFEASIBLE_RELAX_FAILED, solution.Status.Reason);
 			}
 			// Percentage is each raw material's share of the solved total, e.g. 250 of 1000 is 25.
 			solution.MateriasPrimas = solution.GetVariablesIncluded().Select(v =>
@@ -226,24 +227,24 @@ namespace com.torroria.optimization
 			};
 			if (solve_result == lpsolve_return.OPTIMAL)
 			{
-				solution.Status = new Status(StatusValue.Optimal, null);
+				solution.Status = new Status(StatusValue.OPTIMAL, null);
 				// Only single problems record the time and cost of their last optimization.
 				if (problema != null)
 					problema.UltimaOtimizacao = new UltimaOtimizacao() { Data = DateTime.Now, Valor = solution.CustoTotal };
 			}
 			else if (solve_result == lpsolve_return.INFEASIBLE)
 			{
-				solution.Status = new Status(StatusValue.Infeasible, null);
+				solution.Status = new Status(StatusValue.INFEASIBLE, null);
 			}
 			else if (solve_result == lpsolve_return.ACCURACYERROR)
 			{
-				solution.Status = new Status(StatusValue.InfeasibleError, null);
+				solution.Status = new Status(StatusValue.ACCURACY_ERROR, null);
 			}
 			else
 			{
 				// Other lp_solve results are reported as Infeasible, with the lp_solve code as the
 				// reason.
-				solution.Status = new Status(StatusValue.Infeasible, solve_result.ToString());
+				solution.Status = new Status(StatusValue.INFEASIBLE, solve_result.ToString());
 			}
 
 			double[] values = new double[get_Ncolumns(lp)];
@@ -424,7 +425,7 @@ namespace com.torroria.optimization
 			{
 				string name = prefix + "_lote";
 				model.AddRestriction(SumTerms(vars.Values.Select(item => item * 1)) == problema.Lote, name);
-				constraintsSources.Add(name, new ConstraintInfo(name, ConstraintType.Lote, new MinMax() { Min = problema.Lote, Max = problema.Lote }, problema));
+				constraintsSources.Add(name, new ConstraintInfo(name, ConstraintType.LOTE, new MinMax() { Min = problema.Lote, Max = problema.Lote }, problema));
 			}
 
 			//Restricao MPs
