@@ -15,7 +15,7 @@ namespace com.torroria
         public override Dictionary<string, object> GetData()
         {
             // Every field of the problem is passed through to the template unchanged.
-            return Utils.ObjectToDictionary(Problema);
+            return UIHelper.Utils.ObjectToDictionary(Problema);
         }
     }
 }
