@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System;
 
+using com.torroria.InteropForms;
 using com.torroria.UIHelper;
 
 /// <summary>

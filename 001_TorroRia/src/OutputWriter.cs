@@ -14,8 +14,8 @@ public class OutputWriter {
     private bool beginningOfLine = true;
 
     public OutputWriter(string path, bool append, OutputWriter_Encoding encoding) {
-        // LATIN_1 maps to code page 1252; every other value writes UTF-8.
-        Encoding enc = encoding == OutputWriter_Encoding.LATIN_1 ? Encoding.GetEncoding(1252) : Encoding.UTF8;
+        // ANSI maps to code page 1252; every other value writes UTF-8.
+        Encoding enc = encoding == OutputWriter_Encoding.ANSI ? Encoding.GetEncoding(1252) : Encoding.UTF8;
         stream = new StreamWriter(path, append, enc);
     }
 

@@ -25,9 +25,9 @@ namespace WpfControlLibrary
                         return com.torroria.UIHelper.StringsVB6._nutriente;
                     case DomainTypes.MateriaPrima:
                         return com.torroria.UIHelper.StringsVB6._materia_prima;
-                    case DomainTypes.UnidadeDeProducao:
+                    case DomainTypes.UnProd:
                         return com.torroria.UIHelper.StringsVB6._unidade_de_producao;
-                    case DomainTypes.ListaDePrecos:
+                    case DomainTypes.ListaPrecos:
                         return com.torroria.UIHelper.StringsVB6._lista_de_precos;
                     default:
                         // Unlisted members are looked up by the resource key

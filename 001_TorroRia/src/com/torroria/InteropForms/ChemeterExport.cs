@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using System.IO;
 using com.torroria.domain;
 using System.Runtime.InteropServices;
+using TorroRia.InteropForms;
 
 namespace com.torroria.InteropForms {
 	[ClassInterface(ClassInterfaceType.AutoDual)]

@@ -5,7 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using static Etiqueta;
+using TorroRia.InteropForms;
+using static TorroRia.InteropForms.Etiqueta;
 
 namespace com.torroria.InteropForms
 {

@@ -21,6 +21,8 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Interop;
+using TorroRia.InteropForms;
+using Utils = com.torroria.UIHelper.Utils;
 
 namespace com.torroria.InteropForms
 {

@@ -1,6 +1,5 @@
 using com.torroria.InteropForms;
 using com.torroria.UIHelper;
-using com.torroria.wpfcontrols;
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
