@@ -197,7 +197,7 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
                 }
 
                 top = Math.Max(top, icon != null ? margin + 32 : 0) + margin;
-                int width = Math.Max(right + margin, margin + buttons.Count * (75 + 6) - 6 + margin);
+                int width = Math.Max(240, Math.Max(right + margin, margin + buttons.Count * (75 + 6) - 6 + margin));
                 int x = width - margin - (buttons.Count * (75 + 6) - 6);
                 foreach (var button in buttons)
                 {
@@ -205,7 +205,7 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
                     form.Controls.Add(button);
                     x += 75 + 6;
                 }
-                form.ClientSize = new Size(Math.Max(width, 240), top + (buttons.Count > 0 ? 25 + margin : 0));
+                form.ClientSize = new Size(width, top + (buttons.Count > 0 ? 25 + margin : 0));
 
                 // The first button is the default one and has the focus, so no option is selected
                 // by focusing it.
@@ -215,25 +215,11 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
                     form.ActiveControl = buttons[0];
                 }
 
-                var owner = OwnerWindowHandle != IntPtr.Zero ? NativeWindow.FromHandle(OwnerWindowHandle) : null;
-                NativeWindow ownerWrapper = null;
-                if (owner == null && OwnerWindowHandle != IntPtr.Zero)
-                {
-                    ownerWrapper = new NativeWindow();
-                    ownerWrapper.AssignHandle(OwnerWindowHandle);
-                    owner = ownerWrapper;
-                }
+                var owner = OwnerWindowHandle != IntPtr.Zero ? new OwnerWindow(OwnerWindowHandle) : null;
                 form.StartPosition = owner != null && StartupLocation == TaskDialogStartupLocation.CenterOwner
                     ? FormStartPosition.CenterParent
                     : FormStartPosition.CenterScreen;
-                try
-                {
-                    form.ShowDialog(owner);
-                }
-                finally
-                {
-                    ownerWrapper?.ReleaseHandle();
-                }
+                form.ShowDialog(owner);
             }
             return result;
         }
@@ -253,6 +239,19 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
             });
             top += size.Height + 8;
             right = Math.Max(right, left + size.Width + 4);
+        }
+
+        /// <summary>
+        /// A window known only by its handle, as dialog owner.
+        /// </summary>
+        private class OwnerWindow : IWin32Window
+        {
+            public IntPtr Handle { get; }
+
+            public OwnerWindow(IntPtr handle)
+            {
+                Handle = handle;
+            }
         }
 
         private static Icon GetSystemIcon(TaskDialogStandardIcon icon)
@@ -307,16 +306,11 @@ namespace Microsoft.WindowsAPICodePack.Taskbar
             GetProgress(windowHandle).State = state;
         }
 
-        /// <summary>
-        /// Like the Windows taskbar, a value switches an indeterminate progress bar to normal.
-        /// </summary>
         public void SetProgressValue(int currentValue, int maximumValue, IntPtr windowHandle)
         {
             var progress = GetProgress(windowHandle);
             progress.Value = currentValue;
             progress.Maximum = maximumValue;
-            if (progress.State == TaskbarProgressBarState.Indeterminate)
-                progress.State = TaskbarProgressBarState.Normal;
         }
 
         /// <summary>

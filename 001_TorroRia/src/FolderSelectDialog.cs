@@ -20,22 +20,22 @@ public class FolderSelectDialog {
         using (var dialog = new FolderBrowserDialog()) {
             dialog.Description = Title;
             dialog.SelectedPath = InitialDirectory;
-            IWin32Window ownerWindow = owner != IntPtr.Zero ? NativeWindow.FromHandle(owner) : null;
-            NativeWindow ownerWrapper = null;
-            if (ownerWindow == null && owner != IntPtr.Zero) {
-                ownerWrapper = new NativeWindow();
-                ownerWrapper.AssignHandle(owner);
-                ownerWindow = ownerWrapper;
-            }
-            try {
-                if (dialog.ShowDialog(ownerWindow) != DialogResult.OK)
-                    return false;
-            }
-            finally {
-                ownerWrapper?.ReleaseHandle();
-            }
+            var ownerWindow = owner != IntPtr.Zero ? new OwnerWindow(owner) : null;
+            if (dialog.ShowDialog(ownerWindow) != DialogResult.OK)
+                return false;
             FileName = dialog.SelectedPath;
             return true;
+        }
+    }
+
+    /// <summary>
+    /// A window known only by its handle, as dialog owner.
+    /// </summary>
+    private class OwnerWindow : IWin32Window {
+        public IntPtr Handle { get; }
+
+        public OwnerWindow(IntPtr handle) {
+            Handle = handle;
         }
     }
 }
