@@ -1,265 +1,55 @@
 namespace TorroRia.InteropForms
 {
-    using System;
+    using System.Xml.Serialization;
 
     /// <summary>
-    /// Root of the Chemeter import file: the raw materials and the final products made of them.
+    /// Root of the Chemeter import file: the raw materials with their ingredients, and the final
+    /// products with the raw materials they are mixed from.
     /// </summary>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace = "", IsNullable = false)]
+    [XmlRoot(Namespace = "", IsNullable = false)]
     public class ChemeterInputData
     {
+        [XmlElement("RawMaterial")]
+        public ChemeterInputDataRawMaterial[] RawMaterial { get; set; }
 
-        private ChemeterInputDataRawMaterial[] rawMaterialField;
-
-        private ChemeterInputDataFinalProduct[] finalProductField;
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("RawMaterial", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ChemeterInputDataRawMaterial[] RawMaterial
-        {
-            get
-            {
-                return this.rawMaterialField;
-            }
-            set
-            {
-                this.rawMaterialField = value;
-            }
-        }
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("FinalProduct", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ChemeterInputDataFinalProduct[] FinalProduct
-        {
-            get
-            {
-                return this.finalProductField;
-            }
-            set
-            {
-                this.finalProductField = value;
-            }
-        }
+        [XmlElement("FinalProduct")]
+        public ChemeterInputDataFinalProduct[] FinalProduct { get; set; }
     }
 
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
     public class ChemeterInputDataRawMaterial
     {
+        public string Code { get; set; }
+        public string Description1 { get; set; }
 
-        private string codeField;
-
-        private string description1Field;
-
-        private ChemeterInputDataRawMaterialIngredient[] ingredientField;
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string Code
-        {
-            get
-            {
-                return this.codeField;
-            }
-            set
-            {
-                this.codeField = value;
-            }
-        }
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string Description1
-        {
-            get
-            {
-                return this.description1Field;
-            }
-            set
-            {
-                this.description1Field = value;
-            }
-        }
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Ingredient", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ChemeterInputDataRawMaterialIngredient[] Ingredient
-        {
-            get
-            {
-                return this.ingredientField;
-            }
-            set
-            {
-                this.ingredientField = value;
-            }
-        }
+        [XmlElement("Ingredient")]
+        public ChemeterInputDataRawMaterialIngredient[] Ingredient { get; set; }
     }
 
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    /// <summary>
+    /// A substance of a raw material, by CAS number, as a percentage.
+    /// </summary>
     public class ChemeterInputDataRawMaterialIngredient
     {
-
-        private string casNumberField;
-
-        private decimal percentageField;
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string CasNumber
-        {
-            get
-            {
-                return this.casNumberField;
-            }
-            set
-            {
-                this.casNumberField = value;
-            }
-        }
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public decimal Percentage
-        {
-            get
-            {
-                return this.percentageField;
-            }
-            set
-            {
-                this.percentageField = value;
-            }
-        }
+        public string CasNumber { get; set; }
+        public decimal Percentage { get; set; }
     }
 
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
     public class ChemeterInputDataFinalProduct
     {
+        public string Code { get; set; }
+        public string Description1 { get; set; }
+        public string Remarks { get; set; }
 
-        private string codeField;
-
-        private string description1Field;
-
-        private string remarksField;
-
-        private ChemeterInputDataFinalProductIngredient[] ingredientField;
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string Code
-        {
-            get
-            {
-                return this.codeField;
-            }
-            set
-            {
-                this.codeField = value;
-            }
-        }
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string Description1
-        {
-            get
-            {
-                return this.description1Field;
-            }
-            set
-            {
-                this.description1Field = value;
-            }
-        }
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string Remarks
-        {
-            get
-            {
-                return this.remarksField;
-            }
-            set
-            {
-                this.remarksField = value;
-            }
-        }
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Ingredient", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ChemeterInputDataFinalProductIngredient[] Ingredient
-        {
-            get
-            {
-                return this.ingredientField;
-            }
-            set
-            {
-                this.ingredientField = value;
-            }
-        }
+        [XmlElement("Ingredient")]
+        public ChemeterInputDataFinalProductIngredient[] Ingredient { get; set; }
     }
 
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    /// <summary>
+    /// A raw material of a final product, by its code, as a percentage.
+    /// </summary>
     public class ChemeterInputDataFinalProductIngredient
     {
-
-        private string mixtureCodeField;
-
-        private decimal percentageField;
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string MixtureCode
-        {
-            get
-            {
-                return this.mixtureCodeField;
-            }
-            set
-            {
-                this.mixtureCodeField = value;
-            }
-        }
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public decimal Percentage
-        {
-            get
-            {
-                return this.percentageField;
-            }
-            set
-            {
-                this.percentageField = value;
-            }
-        }
+        public string MixtureCode { get; set; }
+        public decimal Percentage { get; set; }
     }
 }
