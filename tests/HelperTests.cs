@@ -26,6 +26,14 @@ namespace TorroRia.Tests
         }
 
         [Fact]
+        public void EveryResourceKeyHasAText()
+        {
+            var keys = typeof(StringsVB6).GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).Where(p => p.PropertyType == typeof(string)).ToList();
+            Assert.Equal(928, keys.Count);
+            Assert.Empty(keys.Where(p => string.IsNullOrEmpty((string)p.GetValue(null))).Select(p => p.Name));
+        }
+
+        [Fact]
         public void NaturalOrderComparesNumbersByValue()
         {
             var items = new[] { "item10", "A.10", "Item2", "A.9", "b" };
