@@ -29,6 +29,11 @@ namespace TorroRia.Tests
             Assert.True(protein.DualValue > 0 && protein.Relevant);
             Assert.Equal(LpSensitivityType.Min, protein.Type);
             Assert.True(protein.From < 16 && protein.Till > 16);
+            // The dual is per unit of the reported content, so TillResult is the cost change of a
+            // re-solve at Till.
+            var atTill = World.Grower();
+            atTill.GetRestricao("1").Min = protein.Till;
+            Assert.Equal(sol.CustoTotal + protein.TillResult, new Solver().Solve(atTill, World.Prices, false).CustoTotal, 6);
             Assert.Equal(800, sol.RestricoesGrupoInfo.Single().Value, 6);
 
             var analise = sol.AnaliseNutricional.ToDictionary(n => n.Nutriente.Id);
@@ -85,6 +90,30 @@ namespace TorroRia.Tests
         }
 
         [Fact]
+        public void RelaxRecordsEachSlackOnTheRowItRelaxes()
+        {
+            // Cereals 950-990 kg leave too little room for protein: the minimum row is relaxed.
+            var minMax = World.Grower();
+            minMax.GetRestricaoGrupo("1").Min = 950;
+            minMax.GetRestricaoGrupo("1").Max = 990;
+            var sol = new Solver().Solve(minMax, World.Prices, true);
+            var cereals = sol.Variables.Where(v => v.MateriaPrima.Id == "M1" || v.MateriaPrima.Id == "M4").Sum(v => v.Value);
+            Assert.Equal(950 - cereals, sol.Sensibilidades.Single(s => s.Name == "pG1_G1_lb").Relax, 6);
+            Assert.Equal(0, sol.Sensibilidades.Single(s => s.Name == "pG1_G1_ub").Relax);
+
+            // A fixed 5 kg of limestone gives too little calcium: the equality is relaxed upwards,
+            // at a cost, and Relax is negative.
+            var fixedLimestone = World.Grower();
+            fixedLimestone.GetOferta("M3").Min = 5;
+            fixedLimestone.GetOferta("M3").Max = 5;
+            sol = new Solver().Solve(fixedLimestone, World.Prices, true);
+            var limestone = sol.Variables.Single(v => v.MateriaPrima.Id == "M3").Value;
+            Assert.True(limestone > 5);
+            Assert.Equal(5 - limestone, sol.Sensibilidades.Single(s => s.Name == "pG1_MPM3").Relax, 6);
+            Assert.True(sol.CustoTotal > 0);
+        }
+
+        [Fact]
         public void MultiProductSolveSharesALimitedRawMaterial()
         {
             var g1 = World.Grower("G1");
@@ -101,6 +130,9 @@ namespace TorroRia.Tests
             Assert.Equal(StatusValue.OPTIMAL, sol.Status.Value);
             var sols = sol.GetSolucoes();
             Assert.Equal(new[] { 1000.0, 2000.0 }, sols.Select(s => Math.Round(s.Quantidade, 6)));
+            Assert.Equal(3000, sol.Quantidade, 6);
+            // Each product's nutrient rows are per unit of that product.
+            Assert.Equal(18, sols[1].Sensibilidades.Single(s => s.Name == "pG2_N1_lb").Result, 6);
             var soy = sol.MateriasPrimas.Single(m => m.MateriaPrima.Id == "M2");
             Assert.Equal(570, soy.Quantidade, 6);
             Assert.Equal(soy.Quantidade, soy.ProblemaInfo.Sum(i => i.Quantidade), 6);

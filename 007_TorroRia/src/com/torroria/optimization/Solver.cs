@@ -56,12 +56,15 @@ namespace com.torroria.optimization
 					switch (constraint.Termino.Restriction)
 					{
 						case RestrictionType.Equals:
-							VariableExtra relax_eq = new VariableExtra("relax_eq_" + constraint.Name, constraintsSources[constraint.Name]);
-							var var_relax_eq = model.AddNewVariable<VariableExtra>(relax_eq, relax_eq.Name, false);
-							constraint.Termino = new FinalTerm(constraint.Termino + var_relax_eq, constraint.Termino.Restriction, constraint.Termino.RestrictionValue);
-							// Each unit of slack costs Lote in the objective, so the solver uses
+							// An equality may miss either way: one slack is added and one subtracted,
+							// and each unit of either costs Lote in the objective, so the solver uses
 							// slack only when no real mix can meet the limit.
-							model.SetObjetiveFunction(model.Objetivo.FunctionTerm + problema.Lote * var_relax_eq);
+							VariableExtra relax_eq = new VariableExtra("relax_" + constraint.Name, constraintsSources[constraint.Name]);
+							var var_relax_eq = model.AddNewVariable<VariableExtra>(relax_eq, relax_eq.Name, false);
+							VariableExtra relax_eq_neg = new VariableExtra("relax_neg_" + constraint.Name, constraintsSources[constraint.Name]);
+							var var_relax_eq_neg = model.AddNewVariable<VariableExtra>(relax_eq_neg, relax_eq_neg.Name, false);
+							constraint.Termino = new FinalTerm(constraint.Termino + var_relax_eq - var_relax_eq_neg, constraint.Termino.Restriction, constraint.Termino.RestrictionValue);
+							model.SetObjetiveFunction(model.Objetivo.FunctionTerm + problema.Lote * var_relax_eq + problema.Lote * var_relax_eq_neg);
 							break;
 
 						case RestrictionType.GreaterOrEqualThan:
@@ -181,6 +184,7 @@ namespace com.torroria.optimization
 			{
 				Status = sol.Status,
 				Problema = problema,
+				Quantidade = sol.Quantidade,
 				Solucoes = from p in problema.Problemas
 						   select new Solucao() { Problema = p, Quantidade = sol.Variables.FindAll(v => v.Problema == p).Sum(v => v.Value), CustoTotal = sol.Variables.FindAll(v => v.Problema == p).Sum(v => v.Value * v.ObjCoef), Variables = sol.Variables.FindAll(v => v.Problema == p), Sensibilidades = sol.Sensibilidades.FindAll(sen => sen.Info.Problema == p).FindAll(lpSens => !Double.IsInfinity(lpSens.From) || !Double.IsInfinity(lpSens.Till)) },
 				Sensibilidades = sol.Sensibilidades.FindAll(lpSens => lpSens.Info.Problema == problema).FindAll(lpSens => !Double.IsInfinity(lpSens.From) || !Double.IsInfinity(lpSens.Till)),
@@ -270,6 +274,10 @@ namespace com.torroria.optimization
 			OutRound(duals_till);
 			OutRound(duals_duvals);
 			OutRound(duals_values);
+			// Each product's own quantity, from its raw material columns.
+			var quantidades = model.Variables.Values.Zip(values, (v, value) => new { v, value })
+				.Where(c => c.v is Variable<VariableMateriaPrima>)
+				.ToLookup(c => ((Variable<VariableMateriaPrima>)c.v).ValueObject.Problema, c => c.value);
 			// lp_solve rows are numbered from 1, and the arrays start at 0.
 			for (int i = 1; i <= duals_values.Length; i++)
 			{
@@ -283,13 +291,15 @@ namespace com.torroria.optimization
 					Result = duals_values[i - 1],
 					Info = constraintsSources[constraintName]
 				};
-				// Nutrient limit rows are reported per unit of product by dividing by the total
-				// quantity.
+				// Nutrient limit rows are reported per unit of product by dividing by the quantity
+				// of the row's own product; the dual is then the cost per unit of that content.
 				if (sens.Info.Restricao is Restricao)
 				{
-					sens.Result /= solution.Quantidade;
-					sens.From /= solution.Quantidade;
-					sens.Till /= solution.Quantidade;
+					var quantidade = quantidades[sens.Info.Problema].Sum();
+					sens.Result /= quantidade;
+					sens.From /= quantidade;
+					sens.Till /= quantidade;
+					sens.DualValue *= quantidade;
 				}
 				solution.Sensibilidades.Add(sens);
 			}
@@ -350,13 +360,14 @@ namespace com.torroria.optimization
 					{
 						var vExtra = old_var_extra.ValueObject;
 						var qty = values[i - 1];
-						// Only slack columns that were actually used are recorded, on the
-						// sensitivity whose Info is the same ConstraintInfo the slack was created
-						// with.
+						// Only slack columns that were actually used are recorded, on the row
+						// that the slack relaxes (its name ends with the row's name). An
+						// equality's subtracted slack counts negative: Relax is then how far the
+						// row's value stands above the fixed amount.
 						if (qty != 0)
 						{
-							var sens_var = solution.Sensibilidades.Find(sens => sens.Info == vExtra.Extra);
-							sens_var.Relax = qty;
+							var sens_var = solution.Sensibilidades.Find(sens => sens.Info == vExtra.Extra && vExtra.Name.EndsWith(sens.Name));
+							sens_var.Relax += vExtra.Name.StartsWith("relax_neg_") ? -qty : qty;
 						}
 					}
 
@@ -529,10 +540,6 @@ namespace com.torroria.optimization
 			foreach (AbstractVariable v in model.Variables.Values)
 			{
 				set_col_name(lp, col, v.Name);
-				// Slack on an equality may go either way, so its column gets no lower bound of
-				// zero.
-				if (v.Name.StartsWith("relax_eq_"))
-					set_unbounded(lp, col);
 				col++;
 			}
 			int row = 1;
