@@ -115,11 +115,13 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 
         /// <summary>
         /// Shows the dialog and waits. Returns the button pressed; Esc or closing the window
-        /// returns Cancel, or Close when the dialog has no Cancel button.
+        /// returns Cancel. As a Windows task dialog, one without a Cancel button ends only by one
+        /// of its buttons.
         /// </summary>
         public TaskDialogResult Show()
         {
-            var result = (StandardButtons & TaskDialogStandardButtons.Cancel) != 0 ? TaskDialogResult.Cancel : TaskDialogResult.Close;
+            bool cancelable = (StandardButtons & TaskDialogStandardButtons.Cancel) != 0, pressed = false;
+            var result = TaskDialogResult.Cancel;
 
             using (var form = new Form())
             {
@@ -131,9 +133,10 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
                 form.KeyPreview = true;
                 form.KeyDown += (sender, e) =>
                 {
-                    if (e.KeyCode == Keys.Escape)
+                    if (e.KeyCode == Keys.Escape && cancelable)
                         form.Close();
                 };
+                form.FormClosing += (sender, e) => e.Cancel = !cancelable && !pressed;
 
                 // Laid out top to bottom: icon on the left, then instruction, text, options and,
                 // at the bottom right, the buttons.
@@ -191,6 +194,7 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
                     button.Click += (sender, e) =>
                     {
                         result = buttonResult;
+                        pressed = true;
                         form.Close();
                     };
                     buttons.Add(button);

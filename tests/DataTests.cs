@@ -113,6 +113,11 @@ namespace TorroRia.Tests
             Assert.Equal(new[] { DateTime.Now.Year, 2024 }, stock.GetYears(dir));
             var sorted = stock.Sort(new ObjectArray(stock.LogAll().OrderByDescending(m => m.Data)));
             Assert.Equal("F.1", sorted.Values<Movimento>()[0].Documento);
+
+            // A month is read within its own year.
+            Assert.True(stock.AddMovimento(Mov("M1", "2025-01-20", MovimentoTipo.Entrada, 10, 0.20, "F.0")));
+            Assert.Equal(4, stock.LogMes(2026, 1).Length);
+            Assert.Equal("F.0", stock.LogMes(2025, 1).Single().Documento);
         }
 
         [Fact]
@@ -124,6 +129,8 @@ namespace TorroRia.Tests
             var f2 = sol.GenerateFormula();
             f2.Id = "77.12"; f2.Name = "Grower B";
             Storage.Get<Nutriente>("1").CasNumber = "CAS-1";
+            new Nutriente { Id = "6", Name = "Vitamin D3", Unidade = "UI(d3)", CasNumber = "CAS-D3" };
+            Storage.Get<MateriaPrima>("M1").AddNutriente("6", 2000000);
 
             var chemeter = new ChemeterExport();
             chemeter.AddFormula(f1);
@@ -134,6 +141,8 @@ namespace TorroRia.Tests
             using (var r = File.OpenText(chemeterPath)) data = (ChemeterInputData)new XmlSerializer(typeof(ChemeterInputData)).Deserialize(r);
             Assert.Equal(4, data.RawMaterial.Length);
             Assert.Equal(8m, data.RawMaterial.Single(m => m.Code == "M1").Ingredient.Single(i => i.CasNumber == "CAS-1").Percentage);
+            // 2,000,000 IU of D3 per kg is 50 mg per kg: 0.005 %.
+            Assert.Equal(0.005m, data.RawMaterial.Single(m => m.Code == "M1").Ingredient.Single(i => i.CasNumber == "CAS-D3").Percentage);
             Assert.Equal(new[] { "1234.5", "77.12" }, data.FinalProduct.Select(p => p.Code));
             Assert.Equal(100m, data.FinalProduct[0].Ingredient.Sum(i => i.Percentage), 2);
 
@@ -141,6 +150,10 @@ namespace TorroRia.Tests
             m3.ConversaoCodigos.MateriasPrimas.Add("M1", "IT-0001");
             m3.AddFormula(f1);
             m3.AddFormula(f2);
+            var etq = new Etiqueta { IDIOMA = "FR" };
+            etq.MATP_Add("M1", "Corn", "40");
+            etq.ADIT_Add("FAD_A1 Vitamins", "V1", "Vitamin A", "10000", "UI");
+            m3.AddEtiqueta(etq);
             var m3Path = TempFile("m3.xml");
             m3.Export(m3Path);
             Formulas formulas;
@@ -151,6 +164,11 @@ namespace TorroRia.Tests
             Assert.Contains(first.ComponentSections, c => c.ComponentItemCode == "IT-0001");
             Assert.Contains(first.ComponentSections, c => c.ComponentItemCode == "M2");
             Assert.Equal("S42", first.CompatibilitySections.Single().ComponentFamilyCode);
+            // The one label added goes to the first formula; the second has none.
+            Assert.Equal("FR", first.Labels.LanguageCode);
+            Assert.Equal(new[] { "MOE", "MS", "COM", "ADD", "FAD_A1", "FAD_A1_KMS" }, first.Labels.LabelSectionTypes.Select(s => s.LabelSectionType));
+            Assert.Equal("Corn", first.Labels.LabelSectionTypes[2].LabelSectionLines[0].LabelLine.Single());
+            Assert.Null(formulas.Formula[1].Labels);
         }
 
         [Fact]

@@ -61,6 +61,11 @@ namespace TorroRia.Tests
             Assert.Equal(dir, nk.FolderBrowserDialog(dir, "Pick"));
             Answer("Browse For Folder", Press("Cancel"));
             Assert.Null(nk.FolderBrowserDialog(dir));
+            // A missing start folder is not handed back: only a folder that exists is.
+            var missing = Path.Combine(dir, "missing");
+            Answer("Browse For Folder", Press("OK"));
+            var picked = nk.FolderBrowserDialog(missing);
+            Assert.True(picked == null || (picked != missing && Directory.Exists(picked)), picked);
         }
 
         [Fact]
@@ -100,8 +105,9 @@ namespace TorroRia.Tests
             Assert.Equal((int)NkCoreClass.Vb6MsgBoxResult.vbCancel, nk.MsgBoxWarning(0, "Careful", (int)NkCoreClass.Vb6MsgBoxButtons.vbOKCancel, "Warn"));
             Answer("Error", Press("Yes"));
             Assert.Equal((int)NkCoreClass.Vb6MsgBoxResult.vbYes, nk.MsgBoxCritical(0, "Retry?", (int)NkCoreClass.Vb6MsgBoxButtons.vbYesNo | 16, "Error"));
-            Answer("Error", f => f.Close());
-            Assert.Equal((int)NkCoreClass.Vb6MsgBoxResult.vbCancel, nk.MsgBoxCritical(0, "Closed", (int)NkCoreClass.Vb6MsgBoxButtons.vbYesNo, "Error"));
+            // Without a Cancel button the close box does not end the box; only a button does.
+            Answer("Error", f => { f.Close(); Assert.True(f.Visible); Press("No")(f); });
+            Assert.Equal((int)NkCoreClass.Vb6MsgBoxResult.vbNo, nk.MsgBoxCritical(0, "Closed", (int)NkCoreClass.Vb6MsgBoxButtons.vbYesNo, "Error"));
 
             Answer("TorroRia", f => { Assert.NotNull(Find<Label>(f, "The file exists.")); Find<RadioButton>(f, "Replace").PerformClick(); Press("Yes")(f); });
             var info = nk.MsgBoxWarningQuestion(0, "Overwrite?", "The file exists.", (int)NkCoreClass.Vb6MsgBoxButtons.vbYesNo, new StringArray(new[] { "Keep", "Replace" }), "Keep");

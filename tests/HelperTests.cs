@@ -40,6 +40,7 @@ namespace TorroRia.Tests
             Assert.Equal(new[] { "A.9", "A.10", "b", "Item2", "item10" }, items.OrderBy(s => s, new NaturalStringComparer()));
             Assert.Equal(new[] { "item10", "Item2", "b", "A.10", "A.9" }, items.OrderBy(s => s, new NaturalStringComparer(ListSortDirection.Descending)));
             Assert.Equal(0, new NaturalStringComparer().Compare("ABC", "abc"));
+            Assert.Equal(new[] { "Milho", "Óleo de soja", "Zinco" }, new[] { "Zinco", "Óleo de soja", "Milho" }.OrderBy(s => s, new NaturalStringComparer()));
         }
 
         [Fact]

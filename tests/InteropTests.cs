@@ -88,7 +88,7 @@ namespace TorroRia.Tests
             Assert.Equal("xx-nope", nk.GetLanguageDisplayName("xx-nope"));
 
             Assert.Equal("1,234.50", nk.Format(1234.5, 2));
-            Assert.Equal("1234,5", nk.FormatCustom(1234.5, 2, ",", "."));
+            Assert.Equal("1.234,50", nk.FormatCustom(1234.5, 2, ",", "."));
             Assert.Equal("0.1", nk.FormatInvariant(0.1));
             var date = new DateTime(2026, 3, 1, 10, 20, 30, DateTimeKind.Local);
             Assert.Equal(date, nk.DateParseISO(nk.DateSerializeISO(date)));

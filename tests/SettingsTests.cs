@@ -101,6 +101,7 @@ namespace TorroRia.Tests
             var back = new cSettings();
             back.Init(file);
             Assert.Equal(5, back.ValueInt("n", 0));
+            Assert.Equal(new[] { "main" }, back.Keys("forms"));
             back.SetSubPath("forms");
             Assert.Equal(new[] { "main" }, back.Keys());
             back.SetSubPath("main");
@@ -121,16 +122,18 @@ namespace TorroRia.Tests
             Assert.Throws<ArgumentException>(() => d.Add("N2", 4));
             Assert.Equal("none", d.Item("N3", "none"));
             Assert.Equal(new[] { "N1", "N2" }, d.Keys_StringArray.Value);
+            d.Add("On", true);
             var file = TempFile("d.json");
             d.Save(file);
 
             var back = new Dictionary();
             back.Load(file);
 
-            Assert.Equal(2, back.Count);
-            Assert.Equal("Crude protein", ((JsonElement)back.Item("N1")).GetString());
+            Assert.Equal(3, back.Count);
+            Assert.Equal("Crude protein", back.Item("N1"));
             Assert.Equal("N2", back.Key(1));
-            Assert.Equal(3, ((JsonElement)back.Value(1)).GetInt32());
+            Assert.Equal(3.0, back.Value(1));
+            Assert.Equal(true, back.Item("On"));
         }
     }
 }

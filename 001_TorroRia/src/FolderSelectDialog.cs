@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 /// <summary>
@@ -14,14 +15,16 @@ public class FolderSelectDialog {
     public string FileName { get; private set; }
 
     /// <summary>
-    /// Shows the dialog; an owner of IntPtr.Zero shows it without one. Returns false when cancelled.
+    /// Shows the dialog; an owner of IntPtr.Zero shows it without one. It starts in InitialDirectory
+    /// when that folder exists, and returns false when cancelled or when no existing folder is chosen.
     /// </summary>
     public bool Show(IntPtr owner) {
         using (var dialog = new FolderBrowserDialog()) {
             dialog.Description = Title;
-            dialog.SelectedPath = InitialDirectory;
+            if (Directory.Exists(InitialDirectory))
+                dialog.SelectedPath = InitialDirectory;
             var ownerWindow = owner != IntPtr.Zero ? new OwnerWindow(owner) : null;
-            if (dialog.ShowDialog(ownerWindow) != DialogResult.OK)
+            if (dialog.ShowDialog(ownerWindow) != DialogResult.OK || !Directory.Exists(dialog.SelectedPath))
                 return false;
             FileName = dialog.SelectedPath;
             return true;

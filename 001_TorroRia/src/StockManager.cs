@@ -25,9 +25,7 @@ public class StockManager {
     public Movimento[] LogMes(int ano, int mes) {
         var logs = new List<Movimento>();
         foreach (var log in LogAll()) {
-            // Only the month is compared; ano is not used, so months from every year in the log
-            // are returned.
-            if (log.Month == mes) {
+            if (log.Data.Year == ano && log.Month == mes) {
                 logs.Add(log);
             }    
         }

@@ -147,10 +147,18 @@ namespace TorroRia.InteropForms
         public void Load(string filePath)
         {
             string jsonString = File.ReadAllText(filePath);
-            // This replaces the whole dictionary, so any prior entries are lost; values come back
-            // as JsonElement rather than their original types, and a file holding "null" leaves
-            // _dictionary null.
+            // This replaces the whole dictionary, so any prior entries are lost, and a file holding
+            // "null" leaves _dictionary null. Each value comes back as the plain value Save wrote:
+            // a string, a number as double, a boolean or null.
             _dictionary = JsonSerializer.Deserialize<Dictionary<string, object>>(jsonString);
+            foreach (var key in _dictionary?.Keys.ToList() ?? new List<string>())
+            {
+                if (_dictionary[key] is JsonElement e)
+                    _dictionary[key] = e.ValueKind == JsonValueKind.String ? e.GetString()
+                        : e.ValueKind == JsonValueKind.Number ? e.GetDouble()
+                        : e.ValueKind == JsonValueKind.True || e.ValueKind == JsonValueKind.False ? e.GetBoolean()
+                        : (object)e;
+            }
         }
     }
 }

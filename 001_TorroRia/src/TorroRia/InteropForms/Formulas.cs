@@ -28,6 +28,8 @@ namespace TorroRia.InteropForms
 
         [XmlArrayItem("Family", IsNullable = false)]
         public FormulasFormulaFamily[] CompatibilitySections { get; set; }
+
+        public FormulasFormulaLabels Labels { get; set; }
     }
 
     public class FormulasFormulaComponent

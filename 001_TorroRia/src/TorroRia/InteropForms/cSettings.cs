@@ -145,8 +145,10 @@ namespace TorroRia.InteropForms
                 {
                     return new string[0];
                 }
-                // This cast fails for a child still held as a JsonElement, meaning it has not been
-                // visited with SetSubPath since loading.
+                // A child loaded from the file is still a JsonElement: it is converted in place,
+                // as SetSubPath does.
+                if (subdic[key] is JsonElement elem)
+                    subdic[key] = JsonSerializer.Deserialize<Dictionary<string, object>>(elem);
                 subdic = (Dictionary<string, object>)subdic[key];
             }
 

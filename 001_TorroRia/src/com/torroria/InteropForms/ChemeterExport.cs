@@ -36,7 +36,7 @@ namespace com.torroria.InteropForms {
                 return Math.Round(val * 0.344 / 10000000, 4);
             }
             if (un == "UI(d3)") {
-                return Math.Round(val * 0.000025 / 10000000, 4);
+                return Math.Round(val * 0.025 / 10000000, 4);
             }
             return Math.Round(val, 4);
         }

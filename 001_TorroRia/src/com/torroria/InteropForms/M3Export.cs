@@ -17,8 +17,8 @@ namespace com.torroria.InteropForms
         public ConversaoCodigos ConversaoCodigos = new ConversaoCodigos();
 
         /// <summary>
-        /// Labels and formulas are collected separately and are never paired here; Export writes
-        /// only the formulas.
+        /// The caller adds one label per formula, in the formulas' order: Export writes each
+        /// formula with the label added in its place.
         /// </summary>
         protected List<Etiqueta> etiquetas = new List<Etiqueta>();
         protected List<Formula> formulas = new List<Formula>();
@@ -129,7 +129,7 @@ namespace com.torroria.InteropForms
         {
             // Deferred query: the projection runs when ToArray is called below, so any bad Id
             // fails there, before the file is opened.
-            IEnumerable<FormulasFormula> ffs = formulas.Select(formula =>
+            IEnumerable<FormulasFormula> ffs = formulas.Select((formula, i) =>
             {
                 FormulasFormula ff = new FormulasFormula();
                 
@@ -165,6 +165,10 @@ namespace com.torroria.InteropForms
                         FamilyUOM = "INC"
                     }
                 };
+
+                // A formula with no label in its place gets no Labels.
+                if (i < etiquetas.Count && etiquetas[i] != null)
+                    ff.Labels = GetSections(formula, etiquetas[i]);
 
                 return ff;
             });

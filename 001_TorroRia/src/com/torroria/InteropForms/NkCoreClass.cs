@@ -570,9 +570,8 @@ namespace com.torroria.InteropForms
                 NumberDecimalSeparator = decimalSeparator,
                 NumberGroupSeparator = groupSeparator
             };
-            // Formatting with "G" ignores NumberDecimalDigits and group separators. Only
-            // NumberDecimalSeparator has an effect here.
-            return value.ToString(format);
+            // "N" uses the digits and both separators: 1234.5 with 2, "," and "." is "1.234,50".
+            return value.ToString("N", format);
         }
 
         public string GetFolderPath_App_MyDocuments()
