@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text.Json;
 using System.Text.RegularExpressions;
@@ -265,10 +266,12 @@ namespace Microsoft.Web.WebView2.Core
 
         /// <summary>
         /// The page text with a base address of its folder and the chrome.webview script put at
-        /// the start of its head; a title, when given, replaces the page's own.
+        /// the start of its head; a title, when given, replaces the page's own. An image whose
+        /// address is on a mapped host name is read from that host's folder.
         /// </summary>
         private string Page(string title)
         {
+            var folderUrls = folders.ToDictionary(f => f.Key.ToLowerInvariant(), f => new Uri(Path.GetFullPath(f.Value) + Path.DirectorySeparatorChar).AbsoluteUri);
             // The default encoder escapes <, > and &, so the JSON is safe inside a script element.
             string script =
                 "(function () {\n" +
@@ -285,7 +288,13 @@ namespace Microsoft.Web.WebView2.Core
                 "  Object.keys(objects).forEach(function (name) {\n" +
                 "    window.chrome.webview.hostObjects.sync[name] = objects[name];\n" +
                 "    window.chrome.webview.hostObjects[name] = Promise.resolve(objects[name]);\n" +
-                "  });\n";
+                "  });\n" +
+                "  var folders = " + JsonSerializer.Serialize(folderUrls) + ";\n" +
+                "  var src = Object.getOwnPropertyDescriptor(HTMLImageElement.prototype, 'src');\n" +
+                "  Object.defineProperty(HTMLImageElement.prototype, 'src', { get: src.get, set: function (v) {\n" +
+                "    var url = new URL(v, document.baseURI);\n" +
+                "    src.set.call(this, folders[url.hostname] ? folders[url.hostname] + url.pathname.slice(1) : v);\n" +
+                "  } });\n";
             if (!string.IsNullOrEmpty(title))
             {
                 script += "  document.addEventListener('DOMContentLoaded', function () { document.title = " + JsonSerializer.Serialize(title) + "; });\n";

@@ -12,7 +12,11 @@ namespace TorroRia.Tests
 {
     public class ReportTests
     {
-        public ReportTests() { World.Build(); }
+        public ReportTests()
+        {
+            World.Build();
+            Environment.SetEnvironmentVariable("TORRORIA_TEST", "1");
+        }
 
         static Formula SolvedFormula(out Solucao sol)
         {
@@ -26,9 +30,9 @@ namespace TorroRia.Tests
             return formula;
         }
 
-        static string PdfText(string path)
+        static string PdfText(string path, string tool = "pdftotext", string args = "-layout {0} -")
         {
-            var p = Process.Start(new ProcessStartInfo("pdftotext", $"-layout \"{path}\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            var p = Process.Start(new ProcessStartInfo(tool, string.Format(args, $"\"{path}\"")) { RedirectStandardOutput = true, UseShellExecute = false });
             var text = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             return text;
@@ -53,20 +57,25 @@ namespace TorroRia.Tests
             printer.Sort = TemplateFormula.TemplateFormulaSort.MP_BIN_QUANT;
             Assert.Equal("M2", printer.GetMPs()[3].MateriaPrima.Codigo);
 
+            var corn = formula.MateriasPrimas.Single(m => m.MateriaPrima.Id == "M1");
+            Assert.Equal(corn.Quantidade * corn.Preco, corn.Custo, 9);
             var data = printer.GetData();
             Assert.False(data.ContainsKey("Custos"));
             Assert.Equal(5, ((IEnumerable<NutrienteInfo>)data["AnaliseNutricional"]).Count());
 
-            Environment.SetEnvironmentVariable("TORRORIA_TEST", "1");
             printer.SetHeader("Mill One", "Road 1", "Town", "1000", "Farmer");
+            // The config folder holds the logo but no footer image.
+            var config = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            File.WriteAllBytes(Path.Combine(config, "logo.png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGNgYPgPAAEDAQAIicLsAAAAAElFTkSuQmCC"));
+            printer.SetConfigPath(config);
             var pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
             printer.ToPDF(pdf);
 
             var text = PdfText(pdf);
-            Assert.Contains("TemplateFormula", text);
-            Assert.Contains("Soybean meal", text);
-            Assert.Contains("Limestone", text);
-            Assert.Contains("Mill One", text);
+            foreach (var s in new[] { "Mill One", "1000 Town", "Formula F1 - Grower feed", "Species: Pigs", "Bin", "Raw material", "Quantity (kg)", "M2 - Soybean meal",
+                (corn.Quantidade * corn.Preco).ToString("N2", System.Globalization.CultureInfo.InvariantCulture), "Cost/ton", "Nutritional analysis", "Digestible protein" })
+                Assert.Contains(s, text);
+            Assert.Equal(3, PdfText(pdf, "pdfimages", "-list {0}").Split('\n').Count(l => l.Trim().Length > 0));
         }
 
         [Fact]
@@ -84,6 +93,14 @@ namespace TorroRia.Tests
             var items = (List<TemplateFormula.TemplateFormulaItem>)binA.GetType().GetField("Items").GetValue(binA);
             Assert.Equal(new[] { "M1", "M4" }, items.Select(i => i.MateriaPrima.Codigo));
             Assert.Equal(items[0].Quantidade + items[1].Quantidade, items[1].QuantidadeAcumulada, 9);
+
+            // One page per bin group, each headed by its total.
+            var pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
+            bins.ToPDF(pdf);
+            var text = PdfText(pdf);
+            Assert.Equal(3, text.Count(c => c == '\f'));
+            foreach (var s in new[] { "Formula F1 - Grower feed", "Cumulative (kg)", "A · Bin total: " + items[1].QuantidadeAcumulada.ToString("N2", System.Globalization.CultureInfo.InvariantCulture), "M4 - Wheat" })
+                Assert.Contains(s, text);
         }
 
         [Fact]
@@ -92,6 +109,15 @@ namespace TorroRia.Tests
             var problema = World.Grower();
             problema.AddOferta(new MateriaPrima { Id = "M9", Name = "Dear oats", Codigo = "M1", Family = Storage.Get<Familia>("1") });
             var sol = new Solver().Solve(problema, World.Prices, false);
+
+            var solPdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
+            new TemplateSolucao { Solucao = sol }.ToPDF(solPdf);
+            var problemaPdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
+            new TemplateProblema { Problema = problema }.ToPDF(problemaPdf);
+            foreach (var s in new[] { "Solution G1 - Grower G1", "Status: OPTIMAL", "Included raw materials", "Rejected raw materials", "M9 - Dear oats", "Sensitivity analysis", "Marginal cost", "Fixed (min)", "Nutritional analysis" })
+                Assert.Contains(s, PdfText(solPdf));
+            foreach (var s in new[] { "Problem G1 - Grower G1", "Batch (kg): 1,000.00", "Price list: Base", "Currency: EUR", "Offers", "M9 - Dear oats", "Nutrients", "Affinity groups", "Calcium / Phosphorus" })
+                Assert.Contains(s, PdfText(problemaPdf));
 
             var all = TemplateSolucao.Clean(sol, true, true, true);
             Assert.Equal(0, sol.Variables.Last().Value);
@@ -136,11 +162,10 @@ namespace TorroRia.Tests
             var sections = (IEnumerable<TemplateSection>)listagem.GetData()["Sections"];
             Assert.Equal(new[] { "TabelaGrid", "TabelaNutrientes", "TabelaMateriasPrimasSimples", "ListagemPrecos" }, sections.Select(s => s.template));
 
-            Environment.SetEnvironmentVariable("TORRORIA_TEST", "1");
             var pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
             listagem.ToPDF(pdf);
             var text = PdfText(pdf);
-            foreach (var s in new[] { "TabelaGrid", "Scales", "Big", "TabelaNutrientes", "Protein", "Soybean", "ListagemPrecos", "EUR" })
+            foreach (var s in new[] { "Scales", "Big", "Nutrients table", "Protein (PB)", "Pigs", "Nutrient contents", "M2 - Soybean meal", "Price lists", "Base (EUR/kg)", "1 - Cereals", "0.4000" })
                 Assert.Contains(s, text);
         }
 
@@ -159,7 +184,7 @@ namespace TorroRia.Tests
             wb.MergeCells("A1:C1");
             wb.SetColumnWidth(2, 0);
             wb.SetColumnWidthRange("C:D", 20);
-            wb.ApplyBoldUnderline(1, 1, 6, 4);
+            wb.ApplyBoldUnderline(1, 1, 6, 3);
             wb.CloneSheet(1, "Copy");
             Assert.True(wb.SaveAs(path));
 

@@ -77,6 +77,8 @@ namespace com.torroria
             }
 
             ret["MateriasPrimas"] = GetMPs();
+            // The page shows each line's bin when the lines are sorted by bin.
+            ret["Sort"] = Sort;
 
             return ret;
         }

@@ -88,6 +88,8 @@ namespace com.torroria
                 NumberHandling = JsonNumberHandling.AllowNamedFloatingPointLiterals,
                 ReferenceHandler = ReferenceHandler.Preserve,
                 IncludeFields = true,
+                // Enums go to the page by name, which it shows as their _enum_<Type>_<name> text.
+                Converters = { new JsonStringEnumConverter() },
             };
 
             return JsonSerializer.Serialize(secs, op);

@@ -39,7 +39,7 @@ namespace com.torroria
         }
         public void ApplyBoldUnderline(int row, int column, int start, int lenght)
         {
-            sheet.Cell(row, column).GetRichText().Substring(start - 1, lenght - 1).SetBold().SetUnderline();   
+            sheet.Cell(row, column).GetRichText().Substring(start - 1, lenght).SetBold().SetUnderline();   
         }
 
         public void CloneSheet(int sheetNum, string newName)

@@ -106,7 +106,8 @@ namespace com.torroria.optimization
 					Preco = v.ObjCoef,
 					MateriaPrima = v.MateriaPrima,
 					Percentagem = v.Value / solution.Quantidade * 100,
-					Quantidade = v.Value
+					Quantidade = v.Value,
+					Custo = v.Value * v.ObjCoef
 				});
 			return solution;
 		}
