@@ -55,7 +55,6 @@ namespace lpsolve55
         [DllImport(LIB)] [return: MarshalAs(UnmanagedType.I1)] public static extern bool set_obj_fn(IntPtr lp, double[] row);
         [DllImport(LIB)] [return: MarshalAs(UnmanagedType.I1)] public static extern bool set_col_name(IntPtr lp, int column, string name);
         [DllImport(LIB)] [return: MarshalAs(UnmanagedType.I1)] public static extern bool set_row_name(IntPtr lp, int row, string name);
-        [DllImport(LIB)] [return: MarshalAs(UnmanagedType.I1)] public static extern bool set_unbounded(IntPtr lp, int column);
         [DllImport(LIB)] [return: MarshalAs(UnmanagedType.I1)] public static extern bool add_constraintex(IntPtr lp, int count, double[] row, int[] colno, lpsolve_constr_types constr_type, double rh);
         [DllImport(LIB)] [return: MarshalAs(UnmanagedType.I1)] public static extern bool write_lp(IntPtr lp, string filename);
         [DllImport(LIB)] public static extern lpsolve_return solve(IntPtr lp);
