@@ -153,6 +153,7 @@ namespace TorroRia.Tests
             var etq = new Etiqueta { IDIOMA = "FR" };
             etq.MATP_Add("M1", "Corn", "40");
             etq.ADIT_Add("FAD_A1 Vitamins", "V1", "Vitamin A", "10000", "UI");
+            etq.ADIT_Add("FAD_A5 Trace elements", "T1", "Zinc", "80", "mg");
             m3.AddEtiqueta(etq);
             var m3Path = TempFile("m3.xml");
             m3.Export(m3Path);
@@ -166,7 +167,9 @@ namespace TorroRia.Tests
             Assert.Equal("S42", first.CompatibilitySections.Single().ComponentFamilyCode);
             // The one label added goes to the first formula; the second has none.
             Assert.Equal("FR", first.Labels.LanguageCode);
-            Assert.Equal(new[] { "MOE", "MS", "COM", "ADD", "FAD_A1", "FAD_A1_KMS" }, first.Labels.LabelSectionTypes.Select(s => s.LabelSectionType));
+            Assert.Equal(new[] { "MOE", "MS", "COM", "ADD", "FAD_A1", "FAD_A1_KMS", "FAD_A5", "FAD_A5_KMS" }, first.Labels.LabelSectionTypes.Select(s => s.LabelSectionType));
+            // Each additive group keeps its own order.
+            Assert.Equal(new[] { 1, 2, 3, 4, 5, 1005, 6, 1006 }, first.Labels.LabelSectionTypes.Select(s => s.LabelSectionOrdre));
             Assert.Equal("Corn", first.Labels.LabelSectionTypes[2].LabelSectionLines[0].LabelLine.Single());
             Assert.Null(formulas.Formula[1].Labels);
         }

@@ -110,6 +110,10 @@ namespace TorroRia.Tests
             Assert.Equal(when, back.ValueDate("opened", DateTime.MinValue));
             Assert.Equal(new[] { "a", "b" }, back.ValueArrayString("list"));
             Assert.Empty(back.ValueArrayString("none"));
+
+            // Init on a missing file starts an empty store.
+            back.Init(TempFile("missing.json"));
+            Assert.Empty(back.Keys());
         }
 
         [Fact]

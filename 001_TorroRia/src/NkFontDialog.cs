@@ -18,14 +18,15 @@ public class NkFontDialog {
         Name = name;
         Size = size;
         // Builds the initial font from the given name and size before the dialog opens.
-        var font = new System.Drawing.Font(name, size);
-        FontDialog fontDialog = new FontDialog();
-        fontDialog.Font = font;
-        DialogResult result = fontDialog.ShowDialog();
-        if (result == DialogResult.OK) {
-            Name = fontDialog.Font.Name;
-            Size = fontDialog.Font.Size;
+        using (var font = new System.Drawing.Font(name, size))
+        using (FontDialog fontDialog = new FontDialog()) {
+            fontDialog.Font = font;
+            DialogResult result = fontDialog.ShowDialog();
+            if (result == DialogResult.OK) {
+                Name = fontDialog.Font.Name;
+                Size = fontDialog.Font.Size;
+            }
+            return result == DialogResult.OK;
         }
-        return result == DialogResult.OK;
     }
 }

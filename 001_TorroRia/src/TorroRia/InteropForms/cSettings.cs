@@ -173,6 +173,8 @@ namespace TorroRia.InteropForms
 
         private Dictionary<string, object> LoadFile(string filePath)
         {
+            // A missing or unparsable file gives an empty store, whatever an earlier Init loaded.
+            this.dic = null;
             if (File.Exists(filePath))
             {
                 string jsonString;

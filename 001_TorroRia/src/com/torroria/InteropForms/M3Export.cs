@@ -43,7 +43,7 @@ namespace com.torroria.InteropForms
                 {
                     LabelSectionTitle = title,
                     LabelSectionType = type,
-                    LabelSectionOrdre = 5,
+                    LabelSectionOrdre = order,
                     LabelSectionLines = new FormulasFormulaLabelsLabelSectionLabelSectionLines[] { new FormulasFormulaLabelsLabelSectionLabelSectionLines() {
                                         LabelSectionGroup = elements.Select(elem => new FormulasFormulaLabelsLabelSectionLabelSectionLinesLabelSectionGroup()
                                         {

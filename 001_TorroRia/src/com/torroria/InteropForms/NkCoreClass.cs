@@ -430,10 +430,11 @@ namespace com.torroria.InteropForms
         {
             // Download and return path on success:
             Utils.Log("[Download] URL:" + url);
-            // The temp file is created with a .tmp extension, and only the renamed path is used.
-            // The name takes the URL's extension, so a query string after it ends up in the
-            // extension too.
-            string output = Path.ChangeExtension(Path.GetTempFileName(), Path.GetExtension(url));
+            // The temp file is created with a .tmp extension and deleted; only its name, with the
+            // URL's extension, is used. A query string after the extension ends up in it too.
+            string temp = Path.GetTempFileName();
+            File.Delete(temp);
+            string output = Path.ChangeExtension(temp, Path.GetExtension(url));
 
             // The 2-second timeout applies to the whole request. A slow or large download fails
             // with a WebException and returns null.
