@@ -76,6 +76,9 @@ namespace TorroRia.Tests
                 (corn.Quantidade * corn.Preco).ToString("N2", System.Globalization.CultureInfo.InvariantCulture), "Cost/ton", "Nutritional analysis", "Digestible protein" })
                 Assert.Contains(s, text);
             Assert.Equal(3, PdfText(pdf, "pdfimages", "-list {0}").Split('\n').Count(l => l.Trim().Length > 0));
+
+            // A PDF that could not be written is an error, not a success.
+            Assert.Throws<IOException>(() => printer.ToPDF(Path.Combine(config, "none", "formula.pdf")));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Threading.Tasks;
@@ -105,13 +106,23 @@ namespace com.torroria
                 WindowState = FormWindowState.Minimized
             };
 
+            // A failed print closes the form too, and is thrown to the caller.
+            ExceptionDispatchInfo error = null;
             _mainForm.Load += async (sender, e) =>
             {
-                await ToPDFAsync(filePath, false);
+                try
+                {
+                    await ToPDFAsync(filePath, false);
+                }
+                catch (Exception ex)
+                {
+                    error = ExceptionDispatchInfo.Capture(ex);
+                }
                 _mainForm.Close();
             };
 
             _mainForm.ShowDialog();
+            error?.Throw();
         }
 
         public async Task ToPDFAsync(string outputPDF, bool debug)
@@ -159,20 +170,26 @@ namespace com.torroria
                 webView.CoreWebView2.WebMessageReceived -= onMessage;
                 string msg = e.TryGetWebMessageAsString();
                 // Only "ready" and messages starting with "error" complete the task; any other
-                // first message leaves the await at the end waiting forever.
-                if (msg == "ready")
+                // first message leaves the await at the end waiting forever. The task ends with
+                // whether the PDF was written, or with the exception printing threw.
+                try
                 {
-                    await webView.CoreWebView2.PrintToPdfAsync(outputPDF, settings);
-                    tcs.SetResult(true);
-                }
-                else if (msg.StartsWith("error"))
-                {
-                    Utils.Log("[TemplatePrinter] [" + templateName + "] WebMessageReceived: " + msg);
+                    if (msg == "ready")
+                    {
+                        tcs.SetResult(await webView.CoreWebView2.PrintToPdfAsync(outputPDF, settings));
+                    }
+                    else if (msg.StartsWith("error"))
+                    {
+                        Utils.Log("[TemplatePrinter] [" + templateName + "] WebMessageReceived: " + msg);
 
-                    // Rendering errors are logged, and the PDF is still produced from whatever the
-                    // page shows.
-                    await webView.CoreWebView2.PrintToPdfAsync(outputPDF, settings);
-                    tcs.SetResult(true);
+                        // Rendering errors are logged, and the PDF is still produced from whatever the
+                        // page shows.
+                        tcs.SetResult(await webView.CoreWebView2.PrintToPdfAsync(outputPDF, settings));
+                    }
+                }
+                catch (Exception ex)
+                {
+                    tcs.SetException(ex);
                 }
             };
             webView.CoreWebView2.WebMessageReceived += onMessage;
@@ -195,13 +212,20 @@ namespace com.torroria
                     }
                 }
 
-                // Exceptions are only logged and never rethrown, so a failed print gives no PDF
-                // and raises no error.
-                await tcs.Task;
+                // Exceptions are logged and rethrown; a PDF that was not written is an IOException.
+                if (!await tcs.Task)
+                {
+                    throw new IOException("The PDF was not written: " + outputPDF);
+                }
             }
             catch (Exception ex)
             {
                 Utils.Log("[TemplatePrinter] [" + templateName + "] Exception: " + ex.Message);
+                throw;
+            }
+            finally
+            {
+                webView.Dispose();
             }
         }
     }

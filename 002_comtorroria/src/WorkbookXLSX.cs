@@ -98,11 +98,12 @@ namespace com.torroria
         }
 
         /// <summary>
-        /// Replaces the whole workbook and selects its first sheet. Styles already created stay in
-        /// the list.
+        /// Replaces the whole workbook, disposing the one before, and selects its first sheet.
+        /// Styles already created stay in the list.
         /// </summary>
         public void Load(string filePath)
         {
+            wb.Dispose();
             wb = new XLWorkbook(filePath);
             sheet = wb.Worksheet(1);
         }
