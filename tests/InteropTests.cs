@@ -138,7 +138,7 @@ namespace TorroRia.Tests
             listener.Start();
             var server = Task.Run(() =>
             {
-                for (var i = 0; i < 2; i++)
+                for (var i = 0; i < 3; i++)
                 {
                     var ctx = listener.GetContext();
                     var body = Encoding.UTF8.GetBytes("logo bytes");
@@ -151,6 +151,9 @@ namespace TorroRia.Tests
 
             var file = NkCoreClass.Download($"http://127.0.0.1:{port}/logo.png");
             var missing = NkCoreClass.Download($"http://127.0.0.1:{port}/none.png");
+            // A client whose timeout is not set waits the usual time.
+            using (var client = new com.torroria.UIHelper.WebClient2())
+                Assert.Equal("logo bytes", client.DownloadString($"http://127.0.0.1:{port}/logo.png"));
             server.Wait(5000);
             listener.Stop();
 

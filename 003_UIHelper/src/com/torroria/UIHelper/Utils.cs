@@ -34,6 +34,10 @@ namespace com.torroria.UIHelper
             {
                 MessageBox.Show(e.Message);
             }
+            finally
+            {
+                p.Dispose();
+            }
         }
 
 

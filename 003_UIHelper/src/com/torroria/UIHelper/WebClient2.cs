@@ -13,7 +13,10 @@ namespace com.torroria.UIHelper
             ServicePointManager.Expect100Continue = true;
         }
 
-        public int Timeout { get; set; }
+        /// <summary>
+        /// Milliseconds for each request; 100 seconds, WebRequest's own default, unless set.
+        /// </summary>
+        public int Timeout { get; set; } = 100000;
 
         protected override WebRequest GetWebRequest(Uri uri)
         {
