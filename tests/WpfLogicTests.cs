@@ -20,6 +20,11 @@ namespace TorroRia.Tests
             Assert.Equal(4.5359237, kg, 12);
             Assert.True(MassUnits.TryParse("3 kilograms", MassUnit.Gram, out kg));
             Assert.Equal(3, kg, 12);
+            // A mass as Convert shows it, with group separators, reads back.
+            Assert.True(MassUnits.TryParse("1,250.00 kg", MassUnit.Gram, out kg));
+            Assert.Equal(1250, kg, 12);
+            Assert.True(MassUnits.TryParse("1,250", MassUnit.Kilogram, out kg));
+            Assert.Equal(1250, kg, 12);
             Assert.False(MassUnits.TryParse("ten kg", MassUnit.Kilogram, out _));
             Assert.False(MassUnits.TryParse(null, MassUnit.Kilogram, out _));
 

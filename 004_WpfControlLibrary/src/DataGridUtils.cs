@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using System.Windows.Media;
 
 namespace WpfControlLibrary
@@ -33,10 +34,10 @@ namespace WpfControlLibrary
             }
             tabela.AddRow(header);
 
-            // The last item is skipped; this matches the new-item placeholder row when adding rows
-            // is allowed.
-            for (int row = 0; row < dg.Items.Count - 1; row++)
+            // The new-item placeholder row, there when adding rows is allowed, is skipped.
+            for (int row = 0; row < dg.Items.Count; row++)
             {
+                if (dg.Items[row] == CollectionView.NewItemPlaceholder) continue;
                 var tableRow = new TabelaGrid.TabelaRow { };
                 for (int col = 0; col < dg.Columns.Count; col++)
                 {
@@ -76,7 +77,7 @@ namespace WpfControlLibrary
                 if (cell == null)
                 {
                     // bring the column into view
-                    dg.ScrollIntoView(rowContainer, dg.Columns[column]);
+                    dg.ScrollIntoView(rowContainer.Item, dg.Columns[column]);
                     cell = (DataGridCell)presenter.ItemContainerGenerator.ContainerFromIndex(column);
                 }
 

@@ -189,7 +189,9 @@ namespace WpfControlLibrary
 
         private void ExpressionTextBox_PreviewKeyUp(object sender, KeyEventArgs e)
         {
-            UpdateSuggestions();
+            // Escape's key-up would reopen the popup that its key-down closed.
+            if (e.Key != Key.Escape)
+                UpdateSuggestions();
         }
 
         private void ExpressionTextBox_PreviewMouseUp(object sender, MouseButtonEventArgs e)

@@ -19,13 +19,14 @@ namespace WpfControlLibrary
 
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            unit = (MassUnit)values[1];
-            if (values[0] == DependencyProperty.UnsetValue)
+            // Either binding may not be resolved yet.
+            if (values[0] == DependencyProperty.UnsetValue || values[1] == DependencyProperty.UnsetValue)
             {
-                return values[0];
+                return DependencyProperty.UnsetValue;
             }
             else
             {
+                unit = (MassUnit)values[1];
                 // Parses the ToString of the bound value with the current culture, while the
                 // output below is formatted with the invariant culture.
                 var doubleValue = double.Parse(values[0].ToString());
@@ -125,8 +126,9 @@ namespace WpfControlLibrary
 
         /// <summary>
         /// Accepts "&lt;number&gt; &lt;unit&gt;" or a bare number in defaultUnit; unit text is
-        /// case-insensitive, numbers use the invariant culture. Example: "500 g" gives 0.5 and "2"
-        /// with Tonne gives 2000.
+        /// case-insensitive, numbers use the invariant culture, with or without group separators as
+        /// Convert writes them. Example: "500 g" gives 0.5, "2" with Tonne gives 2000 and
+        /// "1,250.00 kg" gives 1250.
         /// </summary>
         public static bool TryParse(string value, MassUnit defaultUnit, out double kilograms)
         {
@@ -146,7 +148,7 @@ namespace WpfControlLibrary
                 if (text.EndsWith(unitText, StringComparison.OrdinalIgnoreCase) &&
                     double.TryParse(
                         text.Substring(0, text.Length - unitText.Length).Trim(),
-                        System.Globalization.NumberStyles.Float,
+                        System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands,
                         System.Globalization.CultureInfo.InvariantCulture,
                         out var quantity))
                 {
@@ -157,7 +159,7 @@ namespace WpfControlLibrary
 
             if (double.TryParse(
                     text,
-                    System.Globalization.NumberStyles.Float,
+                    System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands,
                     System.Globalization.CultureInfo.InvariantCulture,
                     out var defaultQuantity))
             {

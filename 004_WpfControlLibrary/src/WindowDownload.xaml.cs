@@ -58,10 +58,12 @@ namespace WpfControlLibrary
             };
             wc.DownloadFileCompleted += (object sender, AsyncCompletedEventArgs e) =>
             {
+                wc.Dispose();
                 Dispatcher.Invoke(() =>
                 {
                     if (e.Error != null)
                     {
+                        System.IO.File.Delete(fileNameTemp);
                         // Show we cannot download
                         MessageBox.Show(e.Error.Message, "Something went wrong!", MessageBoxButton.OK, MessageBoxImage.Error);
                         Close();

@@ -102,11 +102,23 @@ namespace WpfControlLibrary
                     return;
                 }
 
-                var json = e.Result;
-                var latestVersion = JsonSerializer.Deserialize<LatestVersion>(json);
+                LatestVersion latestVersion;
+                Version versionLocal, versionAvailable;
+                try
+                {
+                    var json = e.Result;
+                    latestVersion = JsonSerializer.Deserialize<LatestVersion>(json);
 
-                var versionLocal = Assembly.GetExecutingAssembly().GetName().Version;
-                var versionAvailable = new Version(latestVersion.current);
+                    versionLocal = Assembly.GetExecutingAssembly().GetName().Version;
+                    versionAvailable = new Version(latestVersion.current);
+                }
+                catch (Exception ex)
+                {
+                    // Malformed data, an unparsable version or a cancelled request is shown as
+                    // an error, as a failed request is.
+                    IconShowError(ex);
+                    return;
+                }
 
                 if (versionLocal >= versionAvailable)
                 {

@@ -38,10 +38,21 @@ namespace WpfControlLibrary
                     // Disables the window while generating, so no action can run on a half-written
                     // file.
                     IsEnabled = false;
-                    await template.ToPDFAsync(filePath, debug);
-                    // The buttons are re-evaluated because the file now exists.
-                    RefreshButtonsVisibility();
-                    IsEnabled = true;
+                    try
+                    {
+                        await template.ToPDFAsync(filePath, debug);
+                    }
+                    catch (Exception exc)
+                    {
+                        MessageBox.Show(this, exc.Message);
+                    }
+                    finally
+                    {
+                        // The buttons are re-evaluated because the file now exists, unless the
+                        // print failed.
+                        RefreshButtonsVisibility();
+                        IsEnabled = true;
+                    }
                 };
             }
         }

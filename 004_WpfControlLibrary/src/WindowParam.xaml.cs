@@ -242,7 +242,8 @@ namespace WpfControlLibrary
                 // ignore cancellations triggered by new increments
             }
 
-            solverWatch.Stop();
+            // A cancelled sweep leaves the watch to the sweep that replaced it.
+            if (solverCts == cts) solverWatch.Stop();
         }
 
         private List<double> getIncrements(double initial, double inc)

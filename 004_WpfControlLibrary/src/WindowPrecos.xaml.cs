@@ -54,6 +54,10 @@ namespace WpfControlLibrary
             {
                 LoadLista(filePath!);
             }
+            else
+            {
+                SetCurrency(lista.Moeda);
+            }
         }
 
         private void LoadLista(string filePath)
@@ -89,11 +93,11 @@ namespace WpfControlLibrary
             lista.multiply(rate);
             lista.Moeda = currency;
 
-            // The comparison lists are scaled by the same rate so all columns stay in one
-            // currency; they start in EUR, matching the EUR lista before the first switch.
-            listaUltimaCompra.multiply(rate);
+            // The comparison lists are converted from their own currency the same way, so all
+            // columns stay in one currency.
+            listaUltimaCompra.multiply((1 / rates[listaUltimaCompra.Moeda]) * rates[currency]);
             listaUltimaCompra.Moeda = currency;
-            listaPrecoMedio.multiply(rate);
+            listaPrecoMedio.multiply((1 / rates[listaPrecoMedio.Moeda]) * rates[currency]);
             listaPrecoMedio.Moeda = currency;
 
             updateContext();
@@ -189,7 +193,8 @@ namespace WpfControlLibrary
             // A new list counts as modified so closing prompts to save even before any edit.
             isModified = true;
 
-            updateContext();
+            // The comparison lists go back to the new list's currency.
+            SetCurrency(lista.Moeda);
         }
 
         private void MenuItem_Currency_Click(object sender, RoutedEventArgs e)
@@ -328,9 +333,9 @@ namespace WpfControlLibrary
             int RowHeader = 1;
             foreach (DataGridColumn column in dataGrid.Columns)
             {
-                // DisplayIndex is zero-based while spreadsheet columns start at 1; data rows start
-                // at 2 below the header.
-                workbook.SetCellValue(RowHeader, column.DisplayIndex + 1, column.Header.ToString()!);
+                // Headers take the columns' declared order, as the data below does, however they
+                // are shown; spreadsheet columns start at 1 and data rows at 2.
+                workbook.SetCellValue(RowHeader, dataGrid.Columns.IndexOf(column) + 1, column.Header.ToString()!);
             }
 
             var lines = dataGrid.ItemsSource as IEnumerable<GridLine>;
@@ -391,8 +396,9 @@ namespace WpfControlLibrary
                 if (res == MsgBoxResult.Yes)
                 {
                     // A null event argument is passed; Save does not read it, but SaveAs may open
-                    // a dialog and the window still closes if that dialog is cancelled.
+                    // a dialog, and if that dialog is cancelled the list is unsaved and stays open.
                     CommandBinding_Save_Executed(sender, null!);
+                    e.Cancel = isModified;
                 }
                 else if (res == MsgBoxResult.Cancel)
                 {

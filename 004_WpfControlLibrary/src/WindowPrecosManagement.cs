@@ -264,8 +264,8 @@ namespace WpfControlLibrary
             }
 
             var precoList = new PrecosLista();
-            // The table takes the code of the first stored currency.
-            precoList.Moeda = Storage.GetAll<Moeda>().ElementAt(0)?.Codigo;
+            // The table takes the code of the first stored currency, or none.
+            precoList.Moeda = Storage.GetAll<Moeda>().FirstOrDefault()?.Codigo;
             precoList.ModifiedOn = DateTime.Now;
 
             // Data rows start at row 2. Column 1 holds the name and column 3 the price; a row
