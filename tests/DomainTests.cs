@@ -105,6 +105,13 @@ namespace TorroRia.Tests
             clone.add(0.1);
             Assert.Equal(0.9, clone["M2"], 9);
             Assert.Equal(0.4, loaded["M2"]);
+
+            // No clone, however many are made, notifies the original's subscribers.
+            var notified = 0;
+            loaded.PropertyChanged += (s, e) => notified++;
+            loaded.Clone();
+            loaded.Clone()[Storage.Get<MateriaPrima>("M2")] = 1;
+            Assert.Equal(0, notified);
         }
 
         [Fact]

@@ -29,6 +29,8 @@ namespace TorroRia.Tests
             Assert.True(protein.DualValue > 0 && protein.Relevant);
             Assert.Equal(LpSensitivityType.Min, protein.Type);
             Assert.True(protein.From < 16 && protein.Till > 16);
+            // A COM caller names the constraint type.
+            Assert.Contains(protein, sol.GetSensibilidadesVB6("Restricao"));
             // The dual is per unit of the reported content, so TillResult is the cost change of a
             // re-solve at Till.
             var atTill = World.Grower();

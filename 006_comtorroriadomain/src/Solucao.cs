@@ -235,9 +235,9 @@ namespace com.torroria.domain
         
         public LpSensitivity[] GetSensibilidadesVB6(string type)
         {
-            var asm = Assembly.GetCallingAssembly();
+            var asm = typeof(Solucao).Assembly;
             var fulltype = "com.torroria.domain." + type; 
-            // The name is prefixed with this namespace and resolved in the calling assembly. An
+            // The name is prefixed with this namespace and resolved in the domain's assembly. An
             // unknown name gives a null type, which matches nothing, so the array is empty.
             return GetSensibilidades(asm.GetType(fulltype)).ToArray();
         }

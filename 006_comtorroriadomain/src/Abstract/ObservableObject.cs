@@ -46,9 +46,10 @@ namespace com.torroria.domain.Abstract
         [ComVisible(false)]
         public object Clone()
         {
-            // MemberwiseClone copies the handler field. Without this, the copy would notify the
-            // original's subscribers.
+            // MemberwiseClone copies the handler field and the list. The copy gets a list of its
+            // own, then drops the original's subscribers, which it would otherwise notify.
             var new_copy = (ObservableObject)MemberwiseClone();
+            new_copy.delegates = new List<PropertyChangedEventHandler>(delegates);
             new_copy.RemoveAllEvents();
             return new_copy;
         }
