@@ -14,7 +14,8 @@ namespace TorroRia.Tests
         public void SolvesLeastCostMixWithSensitivitiesAndAnalysis()
         {
             var problema = World.Grower();
-            var sol = new Solver().Solve(problema, World.Prices, false);
+            var solver = new Solver();
+            var sol = solver.Solve(problema, World.Prices, false);
 
             Assert.Equal(StatusValue.OPTIMAL, sol.Status.Value);
             Assert.Equal(1000, sol.Quantidade, 6);
@@ -32,10 +33,10 @@ namespace TorroRia.Tests
             // A COM caller names the constraint type.
             Assert.Contains(protein, sol.GetSensibilidadesVB6("Restricao"));
             // The dual is per unit of the reported content, so TillResult is the cost change of a
-            // re-solve at Till.
+            // re-solve at Till, on the same Solver.
             var atTill = World.Grower();
             atTill.GetRestricao("1").Min = protein.Till;
-            Assert.Equal(sol.CustoTotal + protein.TillResult, new Solver().Solve(atTill, World.Prices, false).CustoTotal, 6);
+            Assert.Equal(sol.CustoTotal + protein.TillResult, solver.Solve(atTill, World.Prices, false).CustoTotal, 6);
             Assert.Equal(800, sol.RestricoesGrupoInfo.Single().Value, 6);
 
             var analise = sol.AnaliseNutricional.ToDictionary(n => n.Nutriente.Id);
@@ -141,6 +142,11 @@ namespace TorroRia.Tests
             Assert.Equal(new[] { g1, g2 }, soy.ProblemaInfo.Select(i => i.Problema));
             Assert.Equal(sol.CustoTotal, sols.Sum(s => s.CustoTotal), 6);
             Assert.Contains(sol.Sensibilidades, s => s.Name == "MPM2_ub" && s.DualValue != 0);
+
+            // A product with no batch size has its limits per unit, as in a single solve, scaled
+            // to its production.
+            g2.Lote = 0;
+            Assert.Equal(StatusValue.OPTIMAL, new Solver().Solve(multi).Status.Value);
         }
 
         [Fact]

@@ -38,6 +38,8 @@ namespace com.torroria.optimization
 			// combined model.
 			if (problema is ProblemaMulti)
 				return Solve(problema as ProblemaMulti, prices);
+			// Each solve starts a new map of row sources, so a Solver can solve again.
+			constraintsSources.Clear();
 			Model model = GetModel(problema, prices);
 			IntPtr lp = LpModel(model, constraintsSources);
 			// The model is written to the temp folder on every solve, overwriting the previous
@@ -90,7 +92,10 @@ namespace com.torroria.optimization
 				// already in constraintsSources.
 				lp = LpModel(model, new Dictionary<string, ConstraintInfo>());
 				write_lp(lp, Path.Combine(Path.GetTempPath(), "torroria_lp_relax.lp"));
+				// The relaxed cost holds the penalties, so it is not the last optimization.
+				var ultimaOtimizacao = problema.UltimaOtimizacao;
 				solution = ProcessSolution(lp, constraintsSources, problema, model);
+				problema.UltimaOtimizacao = ultimaOtimizacao;
 				// An optimal relaxed model still means the original limits could not all be met,
 				// so the status stays Infeasible and the amounts show up as Relax on each
 				// sensitivity.
@@ -119,6 +124,7 @@ namespace com.torroria.optimization
 
 		public SolucaoMulti Solve(ProblemaMulti problema, PrecosLista prices)
 		{
+			constraintsSources.Clear();
 			Model model = new Model();
 			List<Variable<VariableMateriaPrima>> vars = new List<Variable<VariableMateriaPrima>>();
 			foreach (var p in problema.Problemas)
@@ -153,9 +159,9 @@ namespace com.torroria.optimization
 					// Nutrient-ratio rows compare two sums with a zero right side, so they do not
 					// depend on batch size and are left as they are. Every other row is rescaled
 					// from one Lote to the planned production, e.g. Lote 1000, PrevisaoFabrico
-					// 5000, bound 200 becomes 1000.
+					// 5000, bound 200 becomes 1000. A Lote of 0 counts as 1, as GetModel takes it.
 					if (!(source.Restricao is RestricaoRelacaoNutrientes)) // nao converter a Lote 1g de Producao
-						restrictionvalue = constraint.Termino.RestrictionValue / p.Lote * p.PrevisaoFabrico;
+						restrictionvalue = constraint.Termino.RestrictionValue / (p.Lote == 0 ? 1 : p.Lote) * p.PrevisaoFabrico;
 					model.AddRestriction(new FinalTerm(SumTerms(terms), constraint.Termino.Restriction, restrictionvalue), constraint.Name);
 				}
 				p.Precos = prices;
