@@ -182,8 +182,8 @@ namespace com.torroria
                     {
                         Utils.Log("[TemplatePrinter] [" + templateName + "] WebMessageReceived: " + msg);
 
-                        // Rendering errors are logged, and the PDF is still produced from whatever the
-                        // page shows.
+                        // Rendering errors are logged, and the PDF is still produced from whatever
+                        // the page shows.
                         tcs.SetResult(await webView.CoreWebView2.PrintToPdfAsync(outputPDF, settings));
                     }
                 }
