@@ -42,9 +42,7 @@ namespace TorroRia.InteropForms
                 {
                     currentDic[leaf] = new Dictionary<string, object>();
                 }
-                object v = currentDic[leaf];
-                if (v is System.Text.Json.JsonElement) {
-                    JsonElement elem = (JsonElement)v;
+                if (currentDic[leaf] is JsonElement elem) {
                     // Loaded nested objects arrive as JsonElement; they are converted in place to
                     // a dictionary so later writes land inside the tree that Save serialises.
                     currentDic[leaf] = JsonSerializer.Deserialize<Dictionary<string, object>>(elem);
@@ -88,8 +86,7 @@ namespace TorroRia.InteropForms
 
         public string ValueString(string key, object defaultValue)
         {
-            var Value = this.Value(key, defaultValue);
-            return Value.GetString();
+            return this.Value(key, defaultValue).GetString();
         }
 
         /// <summary>
@@ -107,22 +104,20 @@ namespace TorroRia.InteropForms
 
         public int ValueInt(string key, int defaultValue)
         {
-            var Value = this.Value(key, defaultValue);
-            return Value.GetInt32();
+            return this.Value(key, defaultValue).GetInt32();
         }
 
         public DateTime ValueDate(string key, DateTime defaultValue)
         {
             // Dates are stored as whole Unix seconds in UTC; for example, 1970-01-02 00:00 UTC is
             // stored as 86400. Sub-second parts are dropped, and the result is returned in UTC.
-            var Value = this.Value(key, (long)(defaultValue.ToUniversalTime() - Epoch).TotalSeconds);
-            return FromUnixTime(Value.GetInt64());
+            var stored = this.Value(key, (long)(defaultValue.ToUniversalTime() - Epoch).TotalSeconds);
+            return FromUnixTime(stored.GetInt64());
         }
 
         public bool ValueBoolean(string key, bool defaultValue)
         {
-            var Value = this.Value(key, defaultValue);
-            return Value.GetBoolean();
+            return this.Value(key, defaultValue).GetBoolean();
         }
 
         public string[] ValueArrayString(string key)
@@ -131,9 +126,7 @@ namespace TorroRia.InteropForms
             {
                 return new string[0];
             }
-            object data = dic[key];
-            string[] arr = JsonSerializer.Deserialize<string[]>(data.ToString());
-            return arr;
+            return JsonSerializer.Deserialize<string[]>(dic[key].ToString());
         }
 
         public string[] Keys(string key = null)
