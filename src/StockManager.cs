@@ -135,9 +135,8 @@ public class StockManager {
     public int[] GetYears(string unStockPath) {
         var years = new List<int>();
 
-        var YEARS = Directory.GetDirectories(unStockPath);
-        foreach (var YEAR in YEARS) {
-            if (int.TryParse(Path.GetFileName(YEAR), out int year)) {
+        foreach (var folder in Directory.GetDirectories(unStockPath)) {
+            if (int.TryParse(Path.GetFileName(folder), out int year)) {
                 years.Add(year);
             }
         }

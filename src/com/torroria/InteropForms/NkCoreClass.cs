@@ -248,7 +248,6 @@ namespace com.torroria.InteropForms
                 // Get the files in the directory and add them to the zip
                 foreach (string file in Directory.EnumerateFiles(startPath, "*", SearchOption.AllDirectories))
                 {
-                    var fileName = Path.GetFileName(file);
                     var entryName = GetRelativePath(startPath, file);
                     {
                         // An item excludes an exact relative path, or a whole folder when the
@@ -753,8 +752,7 @@ namespace com.torroria.InteropForms
         static string GetRelativeTimeString(string key, params object[] args)
         {
             var format = StringsVB6.ResourceManager.GetString(key, CultureInfo.CurrentUICulture);
-            var result = string.Format(CultureInfo.CurrentUICulture, format, args);
-            return result;
+            return string.Format(CultureInfo.CurrentUICulture, format, args);
         }
 
         public string DateSerializeISO(DateTime date)

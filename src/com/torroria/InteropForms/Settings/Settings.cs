@@ -55,8 +55,8 @@ namespace com.torroria.InteropForms.Settings
             {
                 try
                 {
-                    T Settings = JsonSerializer.Deserialize<T>(File.ReadAllText(filePath));
-                    if (Settings != null) return Settings;
+                    T settings = JsonSerializer.Deserialize<T>(File.ReadAllText(filePath));
+                    if (settings != null) return settings;
                 }
                 catch (JsonException jex)
                 {

@@ -72,13 +72,13 @@ namespace com.torroria.InteropForms.Settings
         /// </summary>
         public SettingsLoc LocsGet(string path)
         {
-            SettingsLoc locs = Locs.Find(x => x.Path == path);
-            if (locs == null)
+            SettingsLoc loc = Locs.Find(x => x.Path == path);
+            if (loc == null)
             {
-                locs = new SettingsLoc() { Path = path };
-                Locs.Add(locs);
+                loc = new SettingsLoc() { Path = path };
+                Locs.Add(loc);
             }
-            return locs;
+            return loc;
         }
 
 
