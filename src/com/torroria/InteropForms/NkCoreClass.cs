@@ -249,22 +249,20 @@ namespace com.torroria.InteropForms
                 foreach (string file in Directory.EnumerateFiles(startPath, "*", SearchOption.AllDirectories))
                 {
                     var entryName = GetRelativePath(startPath, file);
+                    // An item excludes an exact relative path, or a whole folder when the
+                    // entry starts with that item plus a separator. With exclude "logs,cache",
+                    // "logs\a.txt" is skipped but "logsX.txt" is kept. An empty exclude string
+                    // yields one empty item, and that item matches nothing.
+                    if (!excludeItems.Contains(entryName, StringComparer.OrdinalIgnoreCase) && !excludeItems.Any((name) => entryName.StartsWith($"{name}{Path.DirectorySeparatorChar}", StringComparison.CurrentCultureIgnoreCase)))
                     {
-                        // An item excludes an exact relative path, or a whole folder when the
-                        // entry starts with that item plus a separator. With exclude "logs,cache",
-                        // "logs\a.txt" is skipped but "logsX.txt" is kept. An empty exclude string
-                        // yields one empty item, and that item matches nothing.
-                        if (!excludeItems.Contains(entryName, StringComparer.OrdinalIgnoreCase) && !excludeItems.Any((name) => entryName.StartsWith($"{name}{Path.DirectorySeparatorChar}", StringComparison.CurrentCultureIgnoreCase)))
-                        {
-                            ZipArchiveEntry entry = zipArchive.CreateEntry(entryName);
-                            entry.LastWriteTime = File.GetLastWriteTime(file);
+                        ZipArchiveEntry entry = zipArchive.CreateEntry(entryName);
+                        entry.LastWriteTime = File.GetLastWriteTime(file);
 
-                            // FileShare.ReadWrite lets files that another process holds open for
-                            // writing still be read into the archive.
-                            using (FileStream fileStream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                            using (Stream destination = entry.Open())
-                                fileStream.CopyTo(destination);
-                        }
+                        // FileShare.ReadWrite lets files that another process holds open for
+                        // writing still be read into the archive.
+                        using (FileStream fileStream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                        using (Stream destination = entry.Open())
+                            fileStream.CopyTo(destination);
                     }
                 }
             }
