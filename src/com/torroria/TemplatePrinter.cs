@@ -127,8 +127,8 @@ namespace com.torroria
 
         public async Task ToPDFAsync(string outputPDF, bool debug)
         {
-            Assembly ass = Assembly.GetExecutingAssembly();
-            string copyright = ((AssemblyCopyrightAttribute)ass.GetCustomAttribute(typeof(AssemblyCopyrightAttribute))).Copyright;
+            Assembly assembly = Assembly.GetExecutingAssembly();
+            string copyright = assembly.GetCustomAttribute<AssemblyCopyrightAttribute>().Copyright;
 
             var webView = new Microsoft.Web.WebView2.WinForms.WebView2
             {
@@ -152,7 +152,7 @@ namespace com.torroria
             settings.ShouldPrintHeaderAndFooter = string.IsNullOrEmpty(Environment.GetEnvironmentVariable("TORRORIA_TEST"));
             await webView.EnsureCoreWebView2Async(webViewEnvironment);
 
-            var path = Path.GetDirectoryName(ass.Location) + "\\templates";
+            var path = Path.GetDirectoryName(assembly.Location) + "\\templates";
             webView.CoreWebView2.SetVirtualHostNameToFolderMapping(HOST_NAME, path, CoreWebView2HostResourceAccessKind.DenyCors);
             // Config images are mapped only when the folder exists; otherwise the logo and footer
             // URLs fail to load.
