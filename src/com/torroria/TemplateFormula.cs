@@ -98,9 +98,9 @@ namespace com.torroria
             {
                 var mp = new TemplateFormulaItem(mpinfo);
 
-                string tmp = mpinfo.MateriaPrima.Fabrico ?? "";
-                var dynMatchSplit = Regex.Match(tmp.Trim(), dynBinRegexSplit);
-                var dynMatchLimit = Regex.Match(tmp.Trim(), dynBinRegexLimit);
+                string fabrico = mpinfo.MateriaPrima.Fabrico ?? "";
+                var dynMatchSplit = Regex.Match(fabrico.Trim(), dynBinRegexSplit);
+                var dynMatchLimit = Regex.Match(fabrico.Trim(), dynBinRegexLimit);
 
                 // The two percentages are not checked to add up to 100, so the printed parts can
                 // total more or less than the original line.
@@ -133,13 +133,13 @@ namespace com.torroria
                 else if (dynMatchLimit.Success)
                 {
                     // The limit is compared with Quantidade in absolute terms, not as a
-                    // percentage, despite the variable name.
-                    double perc_min = double.Parse(dynMatchLimit.Groups[1].Value, CultureInfo.InvariantCulture);
+                    // percentage.
+                    double quant_min = double.Parse(dynMatchLimit.Groups[1].Value, CultureInfo.InvariantCulture);
                     string mp_min_bin = dynMatchLimit.Groups[3].Value;
 
                     // Se a quantidade for menor que o mínimo desta matéria
                     // usa o 'bin' mp_min_bin em vez do bin original
-                    if (mp.Quantidade < perc_min)
+                    if (mp.Quantidade < quant_min)
                     {
                         mp.Bin = mp_min_bin;
                     }

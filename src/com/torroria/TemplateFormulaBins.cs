@@ -22,13 +22,13 @@ namespace com.torroria
             {
                 Id = id;
                 Name = id;
-                foreach (var onembp in items)
+                foreach (var item in items)
                 {
                     // Each item's accumulated value is the running total up to and including it,
                     // in the order the items were passed in.
-                    Quantidade += onembp.Quantidade;
-                    onembp.QuantidadeAcumulada = Quantidade;
-                    Items.Add(onembp);
+                    Quantidade += item.Quantidade;
+                    item.QuantidadeAcumulada = Quantidade;
+                    Items.Add(item);
                 }
             }
         }
