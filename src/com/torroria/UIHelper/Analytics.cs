@@ -159,9 +159,7 @@ namespace com.torroria.UIHelper
             // The value ranges from 0 to 99,999,998 and fits in the low eight digits. For example,
             // 1,000,000,000 s × 100,000,000 + 42 = 100,000,000,000,000,042, well within a long.
             int random = new Random().Next(0, 99999999);
-            string sessionId = ((epochTimeInSeconds * 100000000) + random).ToString();
-
-            return sessionId;
+            return ((epochTimeInSeconds * 100000000) + random).ToString();
         }
 
         private static string GetPropertyFromWMI(string wmiClass, string propertyName)
@@ -174,8 +172,7 @@ namespace com.torroria.UIHelper
                     // null, and "" if there are no rows or the query fails.
                     foreach (ManagementBaseObject o in mbs.Get())
                     {
-                        var mo = (ManagementObject)o;
-                        return mo[propertyName]?.ToString();
+                        return o[propertyName]?.ToString();
                     }
                 }
             }
