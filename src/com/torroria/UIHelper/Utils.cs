@@ -57,8 +57,8 @@ namespace com.torroria.UIHelper
         /// </summary>
         public static string DirectoryRoot()
         {
-            string codeBase = Assembly.GetExecutingAssembly().Location;
-            return Path.GetFullPath(Path.GetDirectoryName(codeBase) + "\\..\\..");
+            string location = Assembly.GetExecutingAssembly().Location;
+            return Path.GetFullPath(Path.GetDirectoryName(location) + "\\..\\..");
         }
 
         // Adjust if necessary. 0x80070020 is ERROR_SHARING_VIOLATION
@@ -85,7 +85,7 @@ namespace com.torroria.UIHelper
 
         public static void Log(string str)
         {
-            var value = DateTime.Now.ToString("o");
+            var timestamp = DateTime.Now.ToString("o");
             // Serializes writers within this process only.
             lock (_lockObject)
             {
@@ -94,7 +94,7 @@ namespace com.torroria.UIHelper
                 {
                     try
                     {
-                        System.IO.File.AppendAllText(LogFile, value + " " + str + Environment.NewLine);
+                        System.IO.File.AppendAllText(LogFile, timestamp + " " + str + Environment.NewLine);
                         break;
                     }
                     catch (IOException ex) when ((ex.HResult == HRESULT_SHARING_VIOLATION ||
