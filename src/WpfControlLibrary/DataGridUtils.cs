@@ -26,7 +26,7 @@ namespace WpfControlLibrary
 
                 if (dtCol.HeaderStyle?.Setters?.OfType<Setter>()?.FirstOrDefault(s => s.Property.Name == "HorizontalContentAlignment") is Setter alignment)
                 {
-                    textStyle = AligmentoToStyle((HorizontalAlignment)alignment.Value);
+                    textStyle = AlignmentToStyle((HorizontalAlignment)alignment.Value);
                 }
 
                 // Header must be a string; any other header object makes this cast throw.
@@ -43,8 +43,8 @@ namespace WpfControlLibrary
                 {
                     // Reads the realized cell's TextBlock, so a cell with other content, or no row
                     // container, throws here.
-                    var gridCellCell = (GetCell(dg, row, col).Content as TextBlock);
-                    tableRow.AddCell(gridCellCell.Text, AligmentoToStyle(gridCellCell.HorizontalAlignment), "");
+                    var textBlock = (GetCell(dg, row, col).Content as TextBlock);
+                    tableRow.AddCell(textBlock.Text, AlignmentToStyle(textBlock.HorizontalAlignment), "");
                 }
                 tabela.AddRow(tableRow);
             }
@@ -52,7 +52,7 @@ namespace WpfControlLibrary
             return tabela;
         }
 
-        private static string AligmentoToStyle(HorizontalAlignment alignment)
+        private static string AlignmentToStyle(HorizontalAlignment alignment)
         {
             switch (alignment)
             {

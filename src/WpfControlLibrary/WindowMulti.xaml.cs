@@ -154,7 +154,7 @@ namespace WpfControlLibrary
                 this.solucoes.Add(solucao);
             }
 
-            var ch = new List<ViewHistory>();
+            var history = new List<ViewHistory>();
 
             // Each entry's Diff is its cost minus the previous entry's cost, and the first entry
             // is always 0. For example, costs 100, 90 and 95 give 0, -10 and +5.
@@ -162,7 +162,7 @@ namespace WpfControlLibrary
             for (var i = 0; i < solucoes.Count; ++i)
             {
                 var sln = solucoes.ElementAt(i);
-                ch.Add(new ViewHistory() { Diff = sln.CustoTotal - last, Solucao = sln, Id = i + 1 });
+                history.Add(new ViewHistory() { Diff = sln.CustoTotal - last, Solucao = sln, Id = i + 1 });
                 last = sln.CustoTotal;
             }
 
@@ -171,7 +171,7 @@ namespace WpfControlLibrary
             {
                 problema = this.multi,
                 solucao,
-                listaSolucoes = ch,
+                listaSolucoes = history,
                 units = Unit,
                 solverSpeed = $"{solverWatch.ElapsedMilliseconds:N0} ms",
                 allMaterias = this.multi.Problemas.SelectMany(p => p.Ofertas.Select(o => o.MateriaPrima)).Distinct().OrderBy(p => p.Id, new NaturalStringComparer()).Except(this.multi.Ofertas.Select(o => o.MateriaPrima))

@@ -158,13 +158,13 @@ namespace WpfControlLibrary
         private UnProd unProdToImportTo;
         public void setUnProd1(string unProdId1)
         {
-            setUpProd(unProdId1, combo1);
+            setUnProd(unProdId1, combo1);
         }
         public void setUnProd2(string unProdId2)
         {
-            setUpProd(unProdId2, combo2);
+            setUnProd(unProdId2, combo2);
         }
-        private void setUpProd(string unProdId, ComboBox cb)
+        private void setUnProd(string unProdId, ComboBox cb)
         {
             var existing = unProds.FirstOrDefault(e => e.Id == unProdId);
             if (existing != null)
@@ -185,11 +185,11 @@ namespace WpfControlLibrary
             PrecosLista precoCompra = null;
             PrecosLista precoMedioCompra = null;
             
-            var filePath1 = Path.Combine(Path.GetDirectoryName(price.Path), "..", "stocks", "_u_compra.prc");
-            var filePath2 = Path.Combine(Path.GetDirectoryName(price.Path), "..", "stocks", "_p_m_c.prc");
+            var precoCompraPath = Path.Combine(Path.GetDirectoryName(price.Path), "..", "stocks", "_u_compra.prc");
+            var precoMedioCompraPath = Path.Combine(Path.GetDirectoryName(price.Path), "..", "stocks", "_p_m_c.prc");
 
-            if (File.Exists(filePath1)) precoCompra = PrecosLista.Load(filePath1);
-            if (File.Exists(filePath2)) precoMedioCompra = PrecosLista.Load(filePath2);
+            if (File.Exists(precoCompraPath)) precoCompra = PrecosLista.Load(precoCompraPath);
+            if (File.Exists(precoMedioCompraPath)) precoMedioCompra = PrecosLista.Load(precoMedioCompraPath);
 
             var win = new WindowPrecos(Path.GetDirectoryName(price.Path), massUnit, price.Path, precoCompra, precoMedioCompra) { exportPath = this.exportPath, Owner = this };
             win.ShowDialog();
