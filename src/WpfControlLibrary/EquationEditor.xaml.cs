@@ -318,10 +318,9 @@ namespace WpfControlLibrary
                 // With no "=" the remembered left variable is restored; otherwise the text before
                 // "=" is kept.
                 var separatorIndex = ExpressionTextBox.Text.IndexOf("=", StringComparison.Ordinal);
-                var rawLeft = separatorIndex < 0
+                lhs = separatorIndex < 0
                     ? _leftHandVariable ?? string.Empty
                     : ExpressionTextBox.Text.Substring(0, separatorIndex).TrimEnd();
-                lhs = rawLeft;
             }
 
             _isEditingRightHandSide = false;

@@ -272,10 +272,10 @@ namespace WpfControlLibrary
             // whose price cell is empty is skipped, and a repeated name keeps its last value.
             for (int i = 2; i <= wb.GetLastRowNum(); ++i)
             {
-                if (!String.IsNullOrEmpty(wb.GetCellValue(i, 3).ToString())) //Se o preco nao for null ou vazio
+                if (!String.IsNullOrEmpty(wb.GetCellValue(i, 3))) //Se o preco nao for null ou vazio
                 {
-                    var name = wb.GetCellValue(i, 1).ToString().Trim();
-                    var value = Convert.ToDouble(wb.GetCellValueNumeric(i, 3));
+                    var name = wb.GetCellValue(i, 1).Trim();
+                    var value = wb.GetCellValueNumeric(i, 3);
                     precoList[name] = value;
                 }
             }
