@@ -21,16 +21,16 @@ namespace WpfControlLibrary
             var dir = Path.Combine(Path.GetTempPath(), "torroria");
             Directory.CreateDirectory(dir);
             var uri = new Uri(url);
-            var fileNaming = Path.Combine(dir, uri.Segments.Last());
+            var filePath = Path.Combine(dir, uri.Segments.Last());
 
             // Check if file exists and last 30 days
-            if (File.Exists(fileNaming))
+            if (File.Exists(filePath))
             {
-                var lastModified = File.GetLastWriteTime(fileNaming);
-                if (lastModified.AddDays(30) > DateTime.Now) { return fileNaming; }
+                var lastModified = File.GetLastWriteTime(filePath);
+                if (lastModified.AddDays(30) > DateTime.Now) { return filePath; }
             }
             // Download the file with a progress bar
-            var window = new WindowDownload(url, fileNaming);
+            var window = new WindowDownload(url, filePath);
             new System.Windows.Interop.WindowInteropHelper(window).Owner = new IntPtr(parentHandle);
             window.ShowDialog();
             return window.fileName;

@@ -115,23 +115,23 @@ namespace WpfControlLibrary
             // The offer is looked up by raw material id in the cloned problem, so the limits set
             // by each step change only the clone. The starting value is read from the offer that
             // was passed in.
-            var o = problema.Ofertas.Single(o => o.MateriaPrima.Id == oferta.MateriaPrima.Id);
+            var clonedOferta = problema.Ofertas.Single(o => o.MateriaPrima.Id == oferta.MateriaPrima.Id);
 
             if (type == ParamType.MIN)
             {
-                this.Title += " - " + StringsVB6._minimo + " - " + o.MateriaPrima.Name;
-                this.setup(oferta.Min, o.MateriaPrima, ParamKind.QUANTITY, (double value) =>
+                this.Title += " - " + StringsVB6._minimo + " - " + clonedOferta.MateriaPrima.Name;
+                this.setup(oferta.Min, clonedOferta.MateriaPrima, ParamKind.QUANTITY, (double value) =>
                 {
-                    o.Min = value;                    
+                    clonedOferta.Min = value;                    
                     return problema;
                 });
             }
             else
             {
-                this.Title += " - " + StringsVB6._maximo + " - " + o.MateriaPrima.Name;
-                this.setup(oferta.Max, o.MateriaPrima, ParamKind.QUANTITY, (double value) =>
+                this.Title += " - " + StringsVB6._maximo + " - " + clonedOferta.MateriaPrima.Name;
+                this.setup(oferta.Max, clonedOferta.MateriaPrima, ParamKind.QUANTITY, (double value) =>
                 {
-                    o.Max = value;
+                    clonedOferta.Max = value;
                     return problema;
                 });
             }

@@ -11,13 +11,13 @@ namespace WpfControlLibrary
     /// </summary>
     public partial class WindowSearch : WindowBase
     {
-        private readonly Storage Storage;
+        private readonly Storage storage;
 
         public Storage.SearchItem SelectedItem { get; set; }
 
         public WindowSearch(Storage storage)
         {
-            this.Storage = storage;
+            this.storage = storage;
 
             InitializeComponent();
 
@@ -27,7 +27,7 @@ namespace WpfControlLibrary
         {
             // Replaces the list with the search results on every keystroke, so the selection
             // resets.
-            this.DataContext = Storage.Search(textBox.Text);
+            this.DataContext = storage.Search(textBox.Text);
         }
         private void textBox_PreviewKeyDown(object sender, KeyEventArgs e)
         {
