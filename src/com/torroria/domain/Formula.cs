@@ -108,11 +108,11 @@ namespace com.torroria.domain
 			}
 		}
 
-		private double _round(double value, double balanca)
+		private double _round(double value, double precisao)
 		{
 			// Rounds half up to a multiple of the scale step, then to 5 decimals to drop float
 			// noise: 12.34 with step 0.5 gives 12.5.
-			return Math.Round(Math.Floor((value + balanca / 2) / balanca) * balanca, 5);
+			return Math.Round(Math.Floor((value + precisao / 2) / precisao) * precisao, 5);
 		}
 
 		[ComVisible(false)]

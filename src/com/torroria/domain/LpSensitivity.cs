@@ -56,7 +56,7 @@ namespace com.torroria.domain
         {
             get
             {
-                var mimax = Info.Restricao;
+                var restricao = Info.Restricao;
 
                 // Checked first, so a binding constraint with a zero dual is never relevant.
                 if (DualValue == 0)
@@ -66,12 +66,12 @@ namespace com.torroria.domain
 
                 // A minimum of zero and an infinite maximum mean there is no real bound, so
                 // touching them does not count as binding.
-                if (mimax.Min != 0 && Utils.ApproximatelyEquals(mimax.Min, Result))
+                if (restricao.Min != 0 && Utils.ApproximatelyEquals(restricao.Min, Result))
                 {
                     return true;
                 }
 
-                if (mimax.Max != double.PositiveInfinity && Utils.ApproximatelyEquals(mimax.Max, Result))
+                if (restricao.Max != double.PositiveInfinity && Utils.ApproximatelyEquals(restricao.Max, Result))
                 {
                     return true;
                 }

@@ -98,10 +98,10 @@ namespace com.torroria.domain
 
             // Verifica se as ofertas de MP têm preço
 
-            var offerCount = Ofertas.Select(o => prices.ContainsKey(o.MateriaPrima.Codigo)).Count(s => s);
+            var pricedOfferCount = Ofertas.Select(o => prices.ContainsKey(o.MateriaPrima.Codigo)).Count(s => s);
             // Only fails when no offer at all has a price; unpriced offers with a zero minimum are
             // allowed and are caught below only if their minimum is above zero.
-            if (offerCount == 0)
+            if (pricedOfferCount == 0)
             {
                 return new Status(StatusValue.INFEASIBLE_OFFERS_PRICE_MISSING);
             }

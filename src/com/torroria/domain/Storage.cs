@@ -176,11 +176,11 @@ namespace com.torroria.domain
                 // A missing file is skipped, which leaves that collection as it was.
                 if (!File.Exists(filePath)) continue;
                 
-                var format = File.ReadAllText(filePath);
+                var json = File.ReadAllText(filePath);
                 var type = typeof(List<>).MakeGenericType(kvp.Key);
                 // The returned list is not kept. Items reach the collections because the Base.Id
                 // setter calls Add during deserialization.
-                JsonSerializer.Deserialize(format, type);
+                JsonSerializer.Deserialize(json, type);
             }
         }
 
