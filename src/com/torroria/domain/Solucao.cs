@@ -99,7 +99,7 @@ namespace com.torroria.domain
             var list = GetAnaliseNutricional(values, quantidade, Problema.Especie.Id)
                 .Where(ni => ni.Nutriente.Especies.ContainsKey(Problema.Especie.Id));
             
-            var newValues = list.Select(ni =>
+            return list.Select(ni =>
             {
                 var restricao = Problema.Restricoes.Find(r => r.Nutriente == ni.Nutriente);
                 
@@ -123,8 +123,6 @@ namespace com.torroria.domain
 
                 return ni;
             });
-
-            return newValues;
         }
         
         /// <summary>

@@ -108,8 +108,7 @@ namespace com.torroria.domain
             }
             
             Type type = resource.GetType();
-            Base[] retArray = ((IEnumerable<Base>)Collections[type].Values).ToArray();
-            return retArray;
+            return ((IEnumerable<Base>)Collections[type].Values).ToArray();
         }
         
         public bool Exists(Base resource, string id)
