@@ -147,8 +147,8 @@ namespace com.torroria.optimization
 					double restrictionvalue;
 					foreach (var termline in constraint.Termino.GetDictionary())
 					{
-						AbstractVariable var = termline.Key;
-						if (var is Variable<VariableMateriaPrima> variable)
+						AbstractVariable termVariable = termline.Key;
+						if (termVariable is Variable<VariableMateriaPrima> variable)
 						{
 							// Terms are matched to the copied variable by the same
 							// VariableMateriaPrima instance.
@@ -268,8 +268,8 @@ namespace com.torroria.optimization
 
 			double[] duals = new double[get_Ncolumns(lp) + get_Nrows(lp) + 1];
 			get_dual_solution(lp, duals);
-			double[] duals_values = new double[get_Nrows(lp)];
-			get_constraints(lp, duals_values);
+			double[] row_values = new double[get_Nrows(lp)];
+			get_constraints(lp, row_values);
 
 			// get_sensitivity_rhs fills constraint rows first and then the columns, so a column's
 			// reduced cost sits at offset Nrows.
@@ -280,13 +280,13 @@ namespace com.torroria.optimization
 			OutRound(duals_from);
 			OutRound(duals_till);
 			OutRound(duals_duvals);
-			OutRound(duals_values);
+			OutRound(row_values);
 			// Each product's own quantity, from its raw material columns.
 			var quantidades = model.Variables.Values.Zip(values, (v, value) => new { v, value })
 				.Where(c => c.v is Variable<VariableMateriaPrima>)
 				.ToLookup(c => ((Variable<VariableMateriaPrima>)c.v).ValueObject.Problema, c => c.value);
 			// lp_solve rows are numbered from 1, and the arrays start at 0.
-			for (int i = 1; i <= duals_values.Length; i++)
+			for (int i = 1; i <= row_values.Length; i++)
 			{
 				var constraintName = get_row_name(lp, i);
 				var sens = new LpSensitivity()
@@ -295,7 +295,7 @@ namespace com.torroria.optimization
 					DualValue = duals_duvals[i - 1],
 					From = duals_from[i - 1],
 					Till = duals_till[i - 1],
-					Result = duals_values[i - 1],
+					Result = row_values[i - 1],
 					Info = constraintsSources[constraintName]
 				};
 				// Nutrient limit rows are reported per unit of product by dividing by the quantity
@@ -313,17 +313,17 @@ namespace com.torroria.optimization
 
 			double[] duals_from_objex;
 			double[] duals_till_objex;
-			double[] duals_lobo;
-			double[] duals_upbo;
+			double[] duals_from_value;
+			double[] duals_till_value;
 			duals_from_objex = new double[get_Ncolumns(lp) + 1];
 			duals_till_objex = new double[get_Ncolumns(lp) + 1];
-			duals_lobo = new double[get_Ncolumns(lp) + 1];
-			duals_upbo = new double[get_Ncolumns(lp) + 1];
-			get_sensitivity_objex(lp, duals_from_objex, duals_till_objex, duals_lobo, duals_upbo);
+			duals_from_value = new double[get_Ncolumns(lp) + 1];
+			duals_till_value = new double[get_Ncolumns(lp) + 1];
+			get_sensitivity_objex(lp, duals_from_objex, duals_till_objex, duals_from_value, duals_till_value);
 			OutRound(duals_from_objex);
 			OutRound(duals_till_objex);
-			OutRound(duals_lobo);
-			OutRound(duals_upbo);
+			OutRound(duals_from_value);
+			OutRound(duals_till_value);
 
 			for (int i = 1; i <= get_Ncolumns(lp); i++)
 			{
@@ -332,28 +332,28 @@ namespace com.torroria.optimization
 				var old_var = found_var as Variable<VariableMateriaPrima>;
 				if (old_var != null)
 				{
-					var var = old_var.ValueObject;
+					var variableMateriaPrima = old_var.ValueObject;
 					var qty = values[i - 1];
 					var sens_var = new LpVariable()
 					{
 						Name = varname,
-						MateriaPrima = var.MateriaPrima,
+						MateriaPrima = variableMateriaPrima.MateriaPrima,
 						Value = qty,
 						From = duals_from_objex[i - 1],
 						Till = duals_till_objex[i - 1],
-						FromValue = duals_lobo[i - 1],
+						FromValue = duals_from_value[i - 1],
 						LowerBound = get_lowbo(lp, i),
 						UpperBound = get_upbo(lp, i),
 						ObjCoef = model.Objetivo.FunctionTerm.GetFactor(old_var),
-						Oferta = var.Oferta,
-						Problema = var.Problema,
+						Oferta = variableMateriaPrima.Oferta,
+						Problema = variableMateriaPrima.Problema,
 						Dual = new LpSensitivity()
 						{
 							Name = varname,
-							DualValue = duals_duvals[duals_values.Length + i - 1],
-							From = duals_from[duals_values.Length + i - 1],
-							Till = duals_till[duals_values.Length + i - 1],
-							Info = new ConstraintInfo(var.Oferta, var.Problema),
+							DualValue = duals_duvals[row_values.Length + i - 1],
+							From = duals_from[row_values.Length + i - 1],
+							Till = duals_till[row_values.Length + i - 1],
+							Info = new ConstraintInfo(variableMateriaPrima.Oferta, variableMateriaPrima.Problema),
 							Result = values[i - 1],
 						}
 					};
@@ -390,10 +390,10 @@ namespace com.torroria.optimization
 
 		static Term SumTerms(IEnumerable<Term> terms)
 		{
-			Term sum_terms = new Term();
+			Term sum = new Term();
 			foreach (Term t in terms)
-				sum_terms = sum_terms + t;
-			return sum_terms;
+				sum = sum + t;
+			return sum;
 		}
 
 		void AddRestrictionMinMax(Model m, Term term, double min, double max, string name, ConstraintInfo info)
